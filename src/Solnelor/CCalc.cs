@@ -988,7 +988,7 @@ namespace Solnelor
                             iList[(int)RateSpO2List_array.MAX - 1]++;
                             iCount++;
                         }
-                        if (wkCsvData.SP02 <= (int)RateSpO2List_Data.STANDARD_SPO2 && wkCsvData.SP02 > (int)RateSpO2List_Data.MAX_SPO2 - 1)
+                        if (wkCsvData.SP02 <= (int)RateSpO2List_Data.STANDARD_SPO2 && wkCsvData.SP02 > (int)RateSpO2List_Data.MAX_SPO2)
                         {
                             // The index is the distance below STANDARD_SPO2, so a reading equal to
                             // STANDARD_SPO2 goes into slot 0.
