@@ -28,21 +28,888 @@ namespace Solnelor
         /// </summary>
         private void InitializeComponent()
         {
+            this.label1 = new System.Windows.Forms.Label();
+            this.NumPatientId = new CNumber.CInNumber();
+            this.label2 = new System.Windows.Forms.Label();
+            this.TxtPatientName = new CText.CInText();
+            this.label3 = new System.Windows.Forms.Label();
+            this.CmbSex = new CCombo.CCombo();
+            this.label4 = new System.Windows.Forms.Label();
+            this.DatBirthDate = new CDate.CInDate();
+            this.label5 = new System.Windows.Forms.Label();
+            this.NumHeight = new CNumber.CInNumber();
+            this.label6 = new System.Windows.Forms.Label();
+            this.NumWeight = new CNumber.CInNumber();
+            this.label7 = new System.Windows.Forms.Label();
+            this.lblAge = new System.Windows.Forms.Label();
+            this.label8 = new System.Windows.Forms.Label();
+            this.lblBmi = new System.Windows.Forms.Label();
+            this.BtnSearch = new CButtonJob.CButtonJob();
+            this.BtnPatientSave = new CButtonJob.CButtonJob();
+            this.tabMain = new System.Windows.Forms.TabControl();
+            this.tabInspection = new System.Windows.Forms.TabPage();
+            this.tabGraph = new System.Windows.Forms.TabPage();
+            this.tabReport = new System.Windows.Forms.TabPage();
+            this.tabSetting = new System.Windows.Forms.TabPage();
+            this.FilCsv = new CFileName.CInFileName();
+            this.BtnCsvRead = new CButtonJob.CButtonJob();
+            this.label9 = new System.Windows.Forms.Label();
+            this.LstCsv = new CListBox.CListBox();
+            this.BtnImport = new CButtonJob.CButtonJob();
+            this.label10 = new System.Windows.Forms.Label();
+            this.CmbFacility = new CCombo.CCombo();
+            this.label11 = new System.Windows.Forms.Label();
+            this.CmbDepartment = new CCombo.CCombo();
+            this.label12 = new System.Windows.Forms.Label();
+            this.CmbDoctor = new CCombo.CCombo();
+            this.label13 = new System.Windows.Forms.Label();
+            this.DatReception = new CDate.CInDate();
+            this.label14 = new System.Windows.Forms.Label();
+            this.CodSn = new CCode.CInCode();
+            this.label15 = new System.Windows.Forms.Label();
+            this.TxtComment = new CText.CInText();
+            this.label16 = new System.Windows.Forms.Label();
+            this.LstInspection = new CListBox.CListBox();
+            this.label17 = new System.Windows.Forms.Label();
+            this.lblModel = new System.Windows.Forms.Label();
+            this.label18 = new System.Windows.Forms.Label();
+            this.lblStart = new System.Windows.Forms.Label();
+            this.label19 = new System.Windows.Forms.Label();
+            this.lblEnd = new System.Windows.Forms.Label();
+            this.BtnUpdate = new CButtonJob.CButtonJob();
+            this.BtnDelete = new CButtonJob.CButtonJob();
+            this.label20 = new System.Windows.Forms.Label();
+            this.NumStanderdType = new CNumber.CInNumber();
+            this.label21 = new System.Windows.Forms.Label();
+            this.NumStandard = new CNumber.CInNumber();
+            this.label22 = new System.Windows.Forms.Label();
+            this.NumStandard1 = new CNumber.CInNumber();
+            this.BtnSetting = new CBuutonOkCancel.CBuutonOKCancel();
+            this.tabMain.SuspendLayout();
+            this.tabInspection.SuspendLayout();
+            this.tabGraph.SuspendLayout();
+            this.tabReport.SuspendLayout();
+            this.tabSetting.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label1.Location = new System.Drawing.Point(12, 16);
+            this.label1.Name = "label1";
+            this.label1.TabIndex = 0;
+            this.label1.Text = "患者ID";
+            // 
+            // NumPatientId
+            // 
+            this.NumPatientId.AutoSize = true;
+            this.NumPatientId.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumPatientId.FormatKbn = ((short)(0));
+            this.NumPatientId.Keta = ((short)(0));
+            this.NumPatientId.Location = new System.Drawing.Point(64, 11);
+            this.NumPatientId.MaxData = 99999999D;
+            this.NumPatientId.MaxLength = 20;
+            this.NumPatientId.MinData = 0D;
+            this.NumPatientId.Name = "NumPatientId";
+            this.NumPatientId.Size = new System.Drawing.Size(103, 25);
+            this.NumPatientId.TabIndex = 1;
+            this.NumPatientId.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumPatientId.TextBackColor = System.Drawing.Color.White;
+            this.NumPatientId.TextHeight = 22;
+            this.NumPatientId.TextWidth = 100;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label2.Location = new System.Drawing.Point(184, 16);
+            this.label2.Name = "label2";
+            this.label2.TabIndex = 2;
+            this.label2.Text = "患者名";
+            // 
+            // TxtPatientName
+            // 
+            this.TxtPatientName.AutoSize = true;
+            this.TxtPatientName.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.TxtPatientName.Location = new System.Drawing.Point(236, 11);
+            this.TxtPatientName.MaxLength = 50;
+            this.TxtPatientName.MultiLine = false;
+            this.TxtPatientName.Name = "TxtPatientName";
+            this.TxtPatientName.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.TxtPatientName.Size = new System.Drawing.Size(184, 25);
+            this.TxtPatientName.strText = "";
+            this.TxtPatientName.TabIndex = 3;
+            this.TxtPatientName.textActiveColor = System.Drawing.Color.LightYellow;
+            this.TxtPatientName.textBackColor = System.Drawing.Color.White;
+            this.TxtPatientName.TextHeight = 22;
+            this.TxtPatientName.TextImeMode = System.Windows.Forms.ImeMode.Hiragana;
+            this.TxtPatientName.TextValue = "";
+            this.TxtPatientName.TextWidth = 180;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label3.Location = new System.Drawing.Point(436, 16);
+            this.label3.Name = "label3";
+            this.label3.TabIndex = 4;
+            this.label3.Text = "性別";
+            // 
+            // CmbSex
+            // 
+            this.CmbSex.ComboHeight = 23;
+            this.CmbSex.ComboWidth = 60;
+            this.CmbSex.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CmbSex.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.CmbSex.Location = new System.Drawing.Point(476, 11);
+            this.CmbSex.Name = "CmbSex";
+            this.CmbSex.Size = new System.Drawing.Size(64, 28);
+            this.CmbSex.TabIndex = 5;
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label4.Location = new System.Drawing.Point(560, 16);
+            this.label4.Name = "label4";
+            this.label4.TabIndex = 6;
+            this.label4.Text = "生年月日";
+            // 
+            // DatBirthDate
+            // 
+            this.DatBirthDate.AutoSize = true;
+            this.DatBirthDate.CustomFormat = "yyyy/MM/dd";
+            this.DatBirthDate.dateActiveColor = System.Drawing.Color.LightYellow;
+            this.DatBirthDate.dateBackColor = System.Drawing.Color.White;
+            this.DatBirthDate.DateHeight = 22;
+            this.DatBirthDate.DateWidth = 123;
+            this.DatBirthDate.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.DatBirthDate.FormatKbn = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.DatBirthDate.Location = new System.Drawing.Point(624, 11);
+            this.DatBirthDate.Name = "DatBirthDate";
+            this.DatBirthDate.Size = new System.Drawing.Size(126, 25);
+            this.DatBirthDate.TabIndex = 7;
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label5.Location = new System.Drawing.Point(12, 50);
+            this.label5.Name = "label5";
+            this.label5.TabIndex = 8;
+            this.label5.Text = "身長";
+            // 
+            // NumHeight
+            // 
+            this.NumHeight.AutoSize = true;
+            this.NumHeight.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumHeight.FormatKbn = ((short)(0));
+            this.NumHeight.Keta = ((short)(0));
+            this.NumHeight.Location = new System.Drawing.Point(64, 45);
+            this.NumHeight.MaxData = 300D;
+            this.NumHeight.MaxLength = 20;
+            this.NumHeight.MinData = 0D;
+            this.NumHeight.Name = "NumHeight";
+            this.NumHeight.Size = new System.Drawing.Size(63, 25);
+            this.NumHeight.TabIndex = 9;
+            this.NumHeight.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumHeight.TextBackColor = System.Drawing.Color.White;
+            this.NumHeight.TextHeight = 22;
+            this.NumHeight.TextWidth = 60;
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label6.Location = new System.Drawing.Point(184, 50);
+            this.label6.Name = "label6";
+            this.label6.TabIndex = 10;
+            this.label6.Text = "体重";
+            // 
+            // NumWeight
+            // 
+            this.NumWeight.AutoSize = true;
+            this.NumWeight.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumWeight.FormatKbn = ((short)(0));
+            this.NumWeight.Keta = ((short)(0));
+            this.NumWeight.Location = new System.Drawing.Point(236, 45);
+            this.NumWeight.MaxData = 300D;
+            this.NumWeight.MaxLength = 20;
+            this.NumWeight.MinData = 0D;
+            this.NumWeight.Name = "NumWeight";
+            this.NumWeight.Size = new System.Drawing.Size(63, 25);
+            this.NumWeight.TabIndex = 11;
+            this.NumWeight.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumWeight.TextBackColor = System.Drawing.Color.White;
+            this.NumWeight.TextHeight = 22;
+            this.NumWeight.TextWidth = 60;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label7.Location = new System.Drawing.Point(316, 50);
+            this.label7.Name = "label7";
+            this.label7.TabIndex = 12;
+            this.label7.Text = "年齢";
+            // 
+            // lblAge
+            // 
+            this.lblAge.AutoSize = true;
+            this.lblAge.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblAge.Location = new System.Drawing.Point(356, 50);
+            this.lblAge.Name = "lblAge";
+            this.lblAge.TabIndex = 13;
+            this.lblAge.Text = "";
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label8.Location = new System.Drawing.Point(436, 50);
+            this.label8.Name = "label8";
+            this.label8.TabIndex = 14;
+            this.label8.Text = "BMI";
+            // 
+            // lblBmi
+            // 
+            this.lblBmi.AutoSize = true;
+            this.lblBmi.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblBmi.Location = new System.Drawing.Point(476, 50);
+            this.lblBmi.Name = "lblBmi";
+            this.lblBmi.TabIndex = 15;
+            this.lblBmi.Text = "";
+            // 
+            // BtnSearch
+            // 
+            this.BtnSearch.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnSearch.ButtonHeight = 30;
+            this.BtnSearch.ButtonTitle = "患者検索";
+            this.BtnSearch.ButtonWidth = 85;
+            this.BtnSearch.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnSearch.Location = new System.Drawing.Point(790, 10);
+            this.BtnSearch.Name = "BtnSearch";
+            this.BtnSearch.Size = new System.Drawing.Size(88, 33);
+            this.BtnSearch.TabIndex = 16;
+            this.BtnSearch.ButtonOn += new System.EventHandler(this.BtnSearch_ButtonOn);
+            // 
+            // BtnPatientSave
+            // 
+            this.BtnPatientSave.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnPatientSave.ButtonHeight = 30;
+            this.BtnPatientSave.ButtonTitle = "患者登録";
+            this.BtnPatientSave.ButtonWidth = 85;
+            this.BtnPatientSave.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnPatientSave.Location = new System.Drawing.Point(885, 10);
+            this.BtnPatientSave.Name = "BtnPatientSave";
+            this.BtnPatientSave.Size = new System.Drawing.Size(88, 33);
+            this.BtnPatientSave.TabIndex = 17;
+            this.BtnPatientSave.ButtonOn += new System.EventHandler(this.BtnPatientSave_ButtonOn);
+            // 
+            // tabMain
+            // 
+            this.tabMain.Controls.Add(this.tabInspection);
+            this.tabMain.Controls.Add(this.tabGraph);
+            this.tabMain.Controls.Add(this.tabReport);
+            this.tabMain.Controls.Add(this.tabSetting);
+            this.tabMain.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.tabMain.Location = new System.Drawing.Point(8, 80);
+            this.tabMain.Name = "tabMain";
+            this.tabMain.SelectedIndex = 0;
+            this.tabMain.Size = new System.Drawing.Size(1084, 690);
+            this.tabMain.TabIndex = 18;
+            // 
+            // tabInspection
+            // 
+            this.tabInspection.Controls.Add(this.BtnDelete);
+            this.tabInspection.Controls.Add(this.BtnUpdate);
+            this.tabInspection.Controls.Add(this.lblEnd);
+            this.tabInspection.Controls.Add(this.label19);
+            this.tabInspection.Controls.Add(this.lblStart);
+            this.tabInspection.Controls.Add(this.label18);
+            this.tabInspection.Controls.Add(this.lblModel);
+            this.tabInspection.Controls.Add(this.label17);
+            this.tabInspection.Controls.Add(this.LstInspection);
+            this.tabInspection.Controls.Add(this.label16);
+            this.tabInspection.Controls.Add(this.TxtComment);
+            this.tabInspection.Controls.Add(this.label15);
+            this.tabInspection.Controls.Add(this.CodSn);
+            this.tabInspection.Controls.Add(this.label14);
+            this.tabInspection.Controls.Add(this.DatReception);
+            this.tabInspection.Controls.Add(this.label13);
+            this.tabInspection.Controls.Add(this.CmbDoctor);
+            this.tabInspection.Controls.Add(this.label12);
+            this.tabInspection.Controls.Add(this.CmbDepartment);
+            this.tabInspection.Controls.Add(this.label11);
+            this.tabInspection.Controls.Add(this.CmbFacility);
+            this.tabInspection.Controls.Add(this.label10);
+            this.tabInspection.Controls.Add(this.BtnImport);
+            this.tabInspection.Controls.Add(this.LstCsv);
+            this.tabInspection.Controls.Add(this.label9);
+            this.tabInspection.Controls.Add(this.BtnCsvRead);
+            this.tabInspection.Controls.Add(this.FilCsv);
+            this.tabInspection.Location = new System.Drawing.Point(4, 22);
+            this.tabInspection.Name = "tabInspection";
+            this.tabInspection.Padding = new System.Windows.Forms.Padding(3);
+            this.tabInspection.Size = new System.Drawing.Size(1076, 664);
+            this.tabInspection.TabIndex = 0;
+            this.tabInspection.Text = "検査";
+            this.tabInspection.UseVisualStyleBackColor = true;
+            // 
+            // tabGraph
+            // 
+            this.tabGraph.Location = new System.Drawing.Point(4, 22);
+            this.tabGraph.Name = "tabGraph";
+            this.tabGraph.Padding = new System.Windows.Forms.Padding(3);
+            this.tabGraph.Size = new System.Drawing.Size(1076, 664);
+            this.tabGraph.TabIndex = 1;
+            this.tabGraph.Text = "グラフ";
+            this.tabGraph.UseVisualStyleBackColor = true;
+            // 
+            // tabReport
+            // 
+            this.tabReport.Location = new System.Drawing.Point(4, 22);
+            this.tabReport.Name = "tabReport";
+            this.tabReport.Padding = new System.Windows.Forms.Padding(3);
+            this.tabReport.Size = new System.Drawing.Size(1076, 664);
+            this.tabReport.TabIndex = 2;
+            this.tabReport.Text = "レポート";
+            this.tabReport.UseVisualStyleBackColor = true;
+            // 
+            // tabSetting
+            // 
+            this.tabSetting.Controls.Add(this.BtnSetting);
+            this.tabSetting.Controls.Add(this.NumStandard1);
+            this.tabSetting.Controls.Add(this.label22);
+            this.tabSetting.Controls.Add(this.NumStandard);
+            this.tabSetting.Controls.Add(this.label21);
+            this.tabSetting.Controls.Add(this.NumStanderdType);
+            this.tabSetting.Controls.Add(this.label20);
+            this.tabSetting.Location = new System.Drawing.Point(4, 22);
+            this.tabSetting.Name = "tabSetting";
+            this.tabSetting.Padding = new System.Windows.Forms.Padding(3);
+            this.tabSetting.Size = new System.Drawing.Size(1076, 664);
+            this.tabSetting.TabIndex = 3;
+            this.tabSetting.Text = "設定";
+            this.tabSetting.UseVisualStyleBackColor = true;
+            // 
+            // FilCsv
+            // 
+            this.FilCsv.AutoSize = true;
+            this.FilCsv.btnKbn = true;
+            this.FilCsv.ButtonHeight = 25;
+            this.FilCsv.ButtonTitle = "参照";
+            this.FilCsv.ButtonWidth = 46;
+            this.FilCsv.DialogTitle = "CSVファイル";
+            this.FilCsv.FileName = "";
+            this.FilCsv.Filter = "CSVファイル|*.csv";
+            this.FilCsv.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.FilCsv.Location = new System.Drawing.Point(10, 6);
+            this.FilCsv.Name = "FilCsv";
+            this.FilCsv.Path = "";
+            this.FilCsv.ReadKbn = true;
+            this.FilCsv.Size = new System.Drawing.Size(404, 53);
+            this.FilCsv.TabIndex = 0;
+            this.FilCsv.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.FilCsv.TextBackColor = System.Drawing.Color.White;
+            this.FilCsv.TextEnabled = true;
+            this.FilCsv.TextHeight = 22;
+            this.FilCsv.TextWidth = 400;
+            // 
+            // BtnCsvRead
+            // 
+            this.BtnCsvRead.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnCsvRead.ButtonHeight = 30;
+            this.BtnCsvRead.ButtonTitle = "読込";
+            this.BtnCsvRead.ButtonWidth = 85;
+            this.BtnCsvRead.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnCsvRead.Location = new System.Drawing.Point(424, 30);
+            this.BtnCsvRead.Name = "BtnCsvRead";
+            this.BtnCsvRead.Size = new System.Drawing.Size(88, 33);
+            this.BtnCsvRead.TabIndex = 1;
+            this.BtnCsvRead.ButtonOn += new System.EventHandler(this.BtnCsvRead_ButtonOn);
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label9.Location = new System.Drawing.Point(10, 70);
+            this.label9.Name = "label9";
+            this.label9.TabIndex = 2;
+            this.label9.Text = "計測データ（未取込）";
+            // 
+            // LstCsv
+            // 
+            this.LstCsv.AutoScroll = true;
+            this.LstCsv.AutoSize = true;
+            this.LstCsv.BoxActiveColor = System.Drawing.Color.White;
+            this.LstCsv.BoxBackColor = System.Drawing.Color.White;
+            this.LstCsv.BoxHeight = 140;
+            this.LstCsv.BoxWidth = 400;
+            this.LstCsv.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.LstCsv.ItemNo = 1;
+            this.LstCsv.ItemNum = 2;
+            this.LstCsv.Location = new System.Drawing.Point(10, 88);
+            this.LstCsv.Name = "LstCsv";
+            this.LstCsv.SelectMode = System.Windows.Forms.SelectionMode.One;
+            this.LstCsv.Size = new System.Drawing.Size(404, 144);
+            this.LstCsv.TabIndex = 3;
+            // 
+            // BtnImport
+            // 
+            this.BtnImport.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnImport.ButtonHeight = 30;
+            this.BtnImport.ButtonTitle = "取込";
+            this.BtnImport.ButtonWidth = 85;
+            this.BtnImport.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnImport.Location = new System.Drawing.Point(424, 88);
+            this.BtnImport.Name = "BtnImport";
+            this.BtnImport.Size = new System.Drawing.Size(88, 33);
+            this.BtnImport.TabIndex = 4;
+            this.BtnImport.ButtonOn += new System.EventHandler(this.BtnImport_ButtonOn);
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label10.Location = new System.Drawing.Point(10, 250);
+            this.label10.Name = "label10";
+            this.label10.TabIndex = 5;
+            this.label10.Text = "施設";
+            // 
+            // CmbFacility
+            // 
+            this.CmbFacility.ComboHeight = 23;
+            this.CmbFacility.ComboWidth = 220;
+            this.CmbFacility.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CmbFacility.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.CmbFacility.Location = new System.Drawing.Point(90, 245);
+            this.CmbFacility.Name = "CmbFacility";
+            this.CmbFacility.Size = new System.Drawing.Size(224, 28);
+            this.CmbFacility.TabIndex = 6;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label11.Location = new System.Drawing.Point(10, 284);
+            this.label11.Name = "label11";
+            this.label11.TabIndex = 7;
+            this.label11.Text = "診療科";
+            // 
+            // CmbDepartment
+            // 
+            this.CmbDepartment.ComboHeight = 23;
+            this.CmbDepartment.ComboWidth = 220;
+            this.CmbDepartment.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CmbDepartment.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.CmbDepartment.Location = new System.Drawing.Point(90, 279);
+            this.CmbDepartment.Name = "CmbDepartment";
+            this.CmbDepartment.Size = new System.Drawing.Size(224, 28);
+            this.CmbDepartment.TabIndex = 8;
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label12.Location = new System.Drawing.Point(10, 318);
+            this.label12.Name = "label12";
+            this.label12.TabIndex = 9;
+            this.label12.Text = "主治医";
+            // 
+            // CmbDoctor
+            // 
+            this.CmbDoctor.ComboHeight = 23;
+            this.CmbDoctor.ComboWidth = 220;
+            this.CmbDoctor.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CmbDoctor.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.CmbDoctor.Location = new System.Drawing.Point(90, 313);
+            this.CmbDoctor.Name = "CmbDoctor";
+            this.CmbDoctor.Size = new System.Drawing.Size(224, 28);
+            this.CmbDoctor.TabIndex = 10;
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label13.Location = new System.Drawing.Point(10, 352);
+            this.label13.Name = "label13";
+            this.label13.TabIndex = 11;
+            this.label13.Text = "受付日";
+            // 
+            // DatReception
+            // 
+            this.DatReception.AutoSize = true;
+            this.DatReception.CustomFormat = "yyyy/MM/dd";
+            this.DatReception.dateActiveColor = System.Drawing.Color.LightYellow;
+            this.DatReception.dateBackColor = System.Drawing.Color.White;
+            this.DatReception.DateHeight = 22;
+            this.DatReception.DateWidth = 123;
+            this.DatReception.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.DatReception.FormatKbn = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.DatReception.Location = new System.Drawing.Point(90, 347);
+            this.DatReception.Name = "DatReception";
+            this.DatReception.Size = new System.Drawing.Size(126, 25);
+            this.DatReception.TabIndex = 12;
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label14.Location = new System.Drawing.Point(10, 386);
+            this.label14.Name = "label14";
+            this.label14.TabIndex = 13;
+            this.label14.Text = "製造番号";
+            // 
+            // CodSn
+            // 
+            this.CodSn.AutoSize = true;
+            this.CodSn.code = "";
+            this.CodSn.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.CodSn.Location = new System.Drawing.Point(90, 381);
+            this.CodSn.Name = "CodSn";
+            this.CodSn.Size = new System.Drawing.Size(163, 25);
+            this.CodSn.TabIndex = 14;
+            this.CodSn.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.CodSn.TextBackColor = System.Drawing.Color.White;
+            this.CodSn.TextFixedLen = false;
+            this.CodSn.TextFormatKbn = ((short)(1));
+            this.CodSn.TextHeight = 22;
+            this.CodSn.TextMaxLength = 20;
+            this.CodSn.TextPasswordChar = '\0';
+            this.CodSn.TextWidth = 160;
+            // 
+            // label15
+            // 
+            this.label15.AutoSize = true;
+            this.label15.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label15.Location = new System.Drawing.Point(10, 420);
+            this.label15.Name = "label15";
+            this.label15.TabIndex = 15;
+            this.label15.Text = "コメント";
+            // 
+            // TxtComment
+            // 
+            this.TxtComment.AutoSize = true;
+            this.TxtComment.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.TxtComment.Location = new System.Drawing.Point(90, 415);
+            this.TxtComment.MaxLength = 255;
+            this.TxtComment.MultiLine = true;
+            this.TxtComment.Name = "TxtComment";
+            this.TxtComment.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.TxtComment.Size = new System.Drawing.Size(324, 69);
+            this.TxtComment.strText = "";
+            this.TxtComment.TabIndex = 16;
+            this.TxtComment.textActiveColor = System.Drawing.Color.LightYellow;
+            this.TxtComment.textBackColor = System.Drawing.Color.White;
+            this.TxtComment.TextHeight = 66;
+            this.TxtComment.TextImeMode = System.Windows.Forms.ImeMode.Hiragana;
+            this.TxtComment.TextValue = "";
+            this.TxtComment.TextWidth = 320;
+            // 
+            // label16
+            // 
+            this.label16.AutoSize = true;
+            this.label16.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label16.Location = new System.Drawing.Point(540, 10);
+            this.label16.Name = "label16";
+            this.label16.TabIndex = 17;
+            this.label16.Text = "検査一覧";
+            // 
+            // LstInspection
+            // 
+            this.LstInspection.AutoScroll = true;
+            this.LstInspection.AutoSize = true;
+            this.LstInspection.BoxActiveColor = System.Drawing.Color.White;
+            this.LstInspection.BoxBackColor = System.Drawing.Color.White;
+            this.LstInspection.BoxHeight = 300;
+            this.LstInspection.BoxWidth = 320;
+            this.LstInspection.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.LstInspection.ItemNo = 1;
+            this.LstInspection.ItemNum = 2;
+            this.LstInspection.Location = new System.Drawing.Point(540, 28);
+            this.LstInspection.Name = "LstInspection";
+            this.LstInspection.SelectMode = System.Windows.Forms.SelectionMode.One;
+            this.LstInspection.Size = new System.Drawing.Size(324, 304);
+            this.LstInspection.TabIndex = 18;
+            this.LstInspection.BoxClickOn += new System.EventHandler(this.LstInspection_BoxClickOn);
+            // 
+            // label17
+            // 
+            this.label17.AutoSize = true;
+            this.label17.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label17.Location = new System.Drawing.Point(540, 345);
+            this.label17.Name = "label17";
+            this.label17.TabIndex = 19;
+            this.label17.Text = "機種";
+            // 
+            // lblModel
+            // 
+            this.lblModel.AutoSize = true;
+            this.lblModel.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblModel.Location = new System.Drawing.Point(600, 345);
+            this.lblModel.Name = "lblModel";
+            this.lblModel.TabIndex = 20;
+            this.lblModel.Text = "";
+            // 
+            // label18
+            // 
+            this.label18.AutoSize = true;
+            this.label18.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label18.Location = new System.Drawing.Point(540, 370);
+            this.label18.Name = "label18";
+            this.label18.TabIndex = 21;
+            this.label18.Text = "開始";
+            // 
+            // lblStart
+            // 
+            this.lblStart.AutoSize = true;
+            this.lblStart.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblStart.Location = new System.Drawing.Point(600, 370);
+            this.lblStart.Name = "lblStart";
+            this.lblStart.TabIndex = 22;
+            this.lblStart.Text = "";
+            // 
+            // label19
+            // 
+            this.label19.AutoSize = true;
+            this.label19.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label19.Location = new System.Drawing.Point(540, 395);
+            this.label19.Name = "label19";
+            this.label19.TabIndex = 23;
+            this.label19.Text = "終了";
+            // 
+            // lblEnd
+            // 
+            this.lblEnd.AutoSize = true;
+            this.lblEnd.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblEnd.Location = new System.Drawing.Point(600, 395);
+            this.lblEnd.Name = "lblEnd";
+            this.lblEnd.TabIndex = 24;
+            this.lblEnd.Text = "";
+            // 
+            // BtnUpdate
+            // 
+            this.BtnUpdate.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnUpdate.ButtonHeight = 30;
+            this.BtnUpdate.ButtonTitle = "更新";
+            this.BtnUpdate.ButtonWidth = 85;
+            this.BtnUpdate.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnUpdate.Location = new System.Drawing.Point(540, 425);
+            this.BtnUpdate.Name = "BtnUpdate";
+            this.BtnUpdate.Size = new System.Drawing.Size(88, 33);
+            this.BtnUpdate.TabIndex = 25;
+            this.BtnUpdate.ButtonOn += new System.EventHandler(this.BtnUpdate_ButtonOn);
+            // 
+            // BtnDelete
+            // 
+            this.BtnDelete.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnDelete.ButtonHeight = 30;
+            this.BtnDelete.ButtonTitle = "削除";
+            this.BtnDelete.ButtonWidth = 85;
+            this.BtnDelete.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnDelete.Location = new System.Drawing.Point(635, 425);
+            this.BtnDelete.Name = "BtnDelete";
+            this.BtnDelete.Size = new System.Drawing.Size(88, 33);
+            this.BtnDelete.TabIndex = 26;
+            this.BtnDelete.ButtonOn += new System.EventHandler(this.BtnDelete_ButtonOn);
+            // 
+            // label20
+            // 
+            this.label20.AutoSize = true;
+            this.label20.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label20.Location = new System.Drawing.Point(14, 20);
+            this.label20.Name = "label20";
+            this.label20.TabIndex = 0;
+            this.label20.Text = "基準区分";
+            // 
+            // NumStanderdType
+            // 
+            this.NumStanderdType.AutoSize = true;
+            this.NumStanderdType.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumStanderdType.FormatKbn = ((short)(0));
+            this.NumStanderdType.Keta = ((short)(0));
+            this.NumStanderdType.Location = new System.Drawing.Point(110, 15);
+            this.NumStanderdType.MaxData = 9D;
+            this.NumStanderdType.MaxLength = 20;
+            this.NumStanderdType.MinData = 0D;
+            this.NumStanderdType.Name = "NumStanderdType";
+            this.NumStanderdType.Size = new System.Drawing.Size(63, 25);
+            this.NumStanderdType.TabIndex = 1;
+            this.NumStanderdType.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumStanderdType.TextBackColor = System.Drawing.Color.White;
+            this.NumStanderdType.TextHeight = 22;
+            this.NumStanderdType.TextWidth = 60;
+            // 
+            // label21
+            // 
+            this.label21.AutoSize = true;
+            this.label21.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label21.Location = new System.Drawing.Point(14, 54);
+            this.label21.Name = "label21";
+            this.label21.TabIndex = 2;
+            this.label21.Text = "基準低SpO2";
+            // 
+            // NumStandard
+            // 
+            this.NumStandard.AutoSize = true;
+            this.NumStandard.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumStandard.FormatKbn = ((short)(0));
+            this.NumStandard.Keta = ((short)(0));
+            this.NumStandard.Location = new System.Drawing.Point(110, 49);
+            this.NumStandard.MaxData = 100D;
+            this.NumStandard.MaxLength = 20;
+            this.NumStandard.MinData = 0D;
+            this.NumStandard.Name = "NumStandard";
+            this.NumStandard.Size = new System.Drawing.Size(63, 25);
+            this.NumStandard.TabIndex = 3;
+            this.NumStandard.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumStandard.TextBackColor = System.Drawing.Color.White;
+            this.NumStandard.TextHeight = 22;
+            this.NumStandard.TextWidth = 60;
+            // 
+            // label22
+            // 
+            this.label22.AutoSize = true;
+            this.label22.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label22.Location = new System.Drawing.Point(14, 88);
+            this.label22.Name = "label22";
+            this.label22.TabIndex = 4;
+            this.label22.Text = "低下持続";
+            // 
+            // NumStandard1
+            // 
+            this.NumStandard1.AutoSize = true;
+            this.NumStandard1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumStandard1.FormatKbn = ((short)(0));
+            this.NumStandard1.Keta = ((short)(0));
+            this.NumStandard1.Location = new System.Drawing.Point(110, 83);
+            this.NumStandard1.MaxData = 100D;
+            this.NumStandard1.MaxLength = 20;
+            this.NumStandard1.MinData = 0D;
+            this.NumStandard1.Name = "NumStandard1";
+            this.NumStandard1.Size = new System.Drawing.Size(63, 25);
+            this.NumStandard1.TabIndex = 5;
+            this.NumStandard1.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumStandard1.TextBackColor = System.Drawing.Color.White;
+            this.NumStandard1.TextHeight = 22;
+            this.NumStandard1.TextWidth = 60;
+            // 
+            // BtnSetting
+            // 
+            this.BtnSetting.BarckColor = System.Drawing.SystemColors.Control;
+            this.BtnSetting.ButtonHeight = 35;
+            this.BtnSetting.CancelTitle = "キャンセル";
+            this.BtnSetting.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnSetting.Location = new System.Drawing.Point(14, 125);
+            this.BtnSetting.Name = "BtnSetting";
+            this.BtnSetting.OkTitle = "実行";
+            this.BtnSetting.Size = new System.Drawing.Size(210, 40);
+            this.BtnSetting.TabIndex = 6;
+            this.BtnSetting.OkButtonOn += new System.EventHandler(this.BtnSetting_OkButtonOn);
+            this.BtnSetting.CancelButtonOn += new System.EventHandler(this.BtnSetting_CancelButtonOn);
             // 
             // frmMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1000, 700);
+            this.ClientSize = new System.Drawing.Size(1100, 778);
+            this.Controls.Add(this.tabMain);
+            this.Controls.Add(this.BtnPatientSave);
+            this.Controls.Add(this.BtnSearch);
+            this.Controls.Add(this.lblBmi);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.lblAge);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.NumWeight);
+            this.Controls.Add(this.label6);
+            this.Controls.Add(this.NumHeight);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.DatBirthDate);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.CmbSex);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.TxtPatientName);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.NumPatientId);
+            this.Controls.Add(this.label1);
             this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "frmMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SpO2トレンド解析";
             this.Load += new System.EventHandler(this.frmMain_Load);
+            this.tabMain.ResumeLayout(false);
+            this.tabInspection.ResumeLayout(false);
+            this.tabInspection.PerformLayout();
+            this.tabGraph.ResumeLayout(false);
+            this.tabGraph.PerformLayout();
+            this.tabReport.ResumeLayout(false);
+            this.tabReport.PerformLayout();
+            this.tabSetting.ResumeLayout(false);
+            this.tabSetting.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion
+
+        private System.Windows.Forms.Label label1;
+        private CNumber.CInNumber NumPatientId;
+        private System.Windows.Forms.Label label2;
+        private CText.CInText TxtPatientName;
+        private System.Windows.Forms.Label label3;
+        private CCombo.CCombo CmbSex;
+        private System.Windows.Forms.Label label4;
+        private CDate.CInDate DatBirthDate;
+        private System.Windows.Forms.Label label5;
+        private CNumber.CInNumber NumHeight;
+        private System.Windows.Forms.Label label6;
+        private CNumber.CInNumber NumWeight;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label lblAge;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label lblBmi;
+        private CButtonJob.CButtonJob BtnSearch;
+        private CButtonJob.CButtonJob BtnPatientSave;
+        private System.Windows.Forms.TabControl tabMain;
+        private System.Windows.Forms.TabPage tabInspection;
+        private System.Windows.Forms.TabPage tabGraph;
+        private System.Windows.Forms.TabPage tabReport;
+        private System.Windows.Forms.TabPage tabSetting;
+        private CFileName.CInFileName FilCsv;
+        private CButtonJob.CButtonJob BtnCsvRead;
+        private System.Windows.Forms.Label label9;
+        private CListBox.CListBox LstCsv;
+        private CButtonJob.CButtonJob BtnImport;
+        private System.Windows.Forms.Label label10;
+        private CCombo.CCombo CmbFacility;
+        private System.Windows.Forms.Label label11;
+        private CCombo.CCombo CmbDepartment;
+        private System.Windows.Forms.Label label12;
+        private CCombo.CCombo CmbDoctor;
+        private System.Windows.Forms.Label label13;
+        private CDate.CInDate DatReception;
+        private System.Windows.Forms.Label label14;
+        private CCode.CInCode CodSn;
+        private System.Windows.Forms.Label label15;
+        private CText.CInText TxtComment;
+        private System.Windows.Forms.Label label16;
+        private CListBox.CListBox LstInspection;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label lblModel;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label lblStart;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label lblEnd;
+        private CButtonJob.CButtonJob BtnUpdate;
+        private CButtonJob.CButtonJob BtnDelete;
+        private System.Windows.Forms.Label label20;
+        private CNumber.CInNumber NumStanderdType;
+        private System.Windows.Forms.Label label21;
+        private CNumber.CInNumber NumStandard;
+        private System.Windows.Forms.Label label22;
+        private CNumber.CInNumber NumStandard1;
+        private CBuutonOkCancel.CBuutonOKCancel BtnSetting;
     }
 }
