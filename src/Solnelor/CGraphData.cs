@@ -520,7 +520,7 @@ namespace Solnelor
 
                 System.Drawing.SizeF sf4;
                 //-----------------------脈拍数表示-------------------
-                int iPoint = m_TopMargin + (m_Height / 2) - (m_Height / 4);
+                int iPoint = m_Height + 7 + (m_Height / 2) - (m_Height / 4);
                 if (m_YPulseTitle.Length > 0)            //title
                 {
                     sf4 = gra.MeasureString(m_YPulseTitle, this.Font);
@@ -532,7 +532,7 @@ namespace Solnelor
                     gra.DrawString(m_YPulseTitle2, this.Font, brush, LeftMargin / 2 - sf4.Width / 2f, iPoint + sf4.Height / 2f - 10);
                 }
                 //-------------------酸素濃度表示---------------------
-                iPoint = m_Height + 7 + (m_Height / 2) - (m_Height / 4);
+                iPoint = m_TopMargin + (m_Height / 2) - (m_Height / 4);
                 if (m_YSpO2Title.Length > 0)
                 {
                     sf4 = gra.MeasureString(m_YSpO2Title, this.Font);

@@ -78,6 +78,46 @@ namespace Solnelor
             this.lblEnd = new System.Windows.Forms.Label();
             this.BtnUpdate = new CButtonJob.CButtonJob();
             this.BtnDelete = new CButtonJob.CButtonJob();
+            this.GrpData = new Solnelor.CGraphData();
+            this.BtnMaskCancel = new CButtonJob.CButtonJob();
+            this.label23 = new System.Windows.Forms.Label();
+            this.TimRengStart = new CTime.CInTime();
+            this.label24 = new System.Windows.Forms.Label();
+            this.TimRengEnd = new CTime.CInTime();
+            this.GrpRenge = new CGraphRenge.CGraphRenge();
+            this.label25 = new System.Windows.Forms.Label();
+            this.NumReportStandard = new CNumber.CInNumber();
+            this.label26 = new System.Windows.Forms.Label();
+            this.NumKotei = new CNumber.CInNumber();
+            this.label27 = new System.Windows.Forms.Label();
+            this.NumSpO2Min = new CNumber.CInNumber();
+            this.label28 = new System.Windows.Forms.Label();
+            this.NumSpO2Max = new CNumber.CInNumber();
+            this.label29 = new System.Windows.Forms.Label();
+            this.NumPulseMin = new CNumber.CInNumber();
+            this.label30 = new System.Windows.Forms.Label();
+            this.NumPulseMax = new CNumber.CInNumber();
+            this.label31 = new System.Windows.Forms.Label();
+            this.NumTimeInterval = new CNumber.CInNumber();
+            this.label32 = new System.Windows.Forms.Label();
+            this.TxtSpO2Comment = new CText.CInText();
+            this.label33 = new System.Windows.Forms.Label();
+            this.TxtPulseComment = new CText.CInText();
+            this.BtnAnalysis = new CButtonJob.CButtonJob();
+            this.lblResultPatient = new System.Windows.Forms.Label();
+            this.lblResultTime = new System.Windows.Forms.Label();
+            this.lblResultStat = new System.Windows.Forms.Label();
+            this.lblResultBand = new System.Windows.Forms.Label();
+            this.GrpHstSpO2 = new CGraphHst.CGraphHst();
+            this.GrpHstPulse = new CGraphHst.CGraphHst();
+            this.GrpBand = new Solnelor.CGraphBand();
+            this.lblBand0 = new System.Windows.Forms.Label();
+            this.lblBand1 = new System.Windows.Forms.Label();
+            this.lblBand2 = new System.Windows.Forms.Label();
+            this.lblBand3 = new System.Windows.Forms.Label();
+            this.lblBand4 = new System.Windows.Forms.Label();
+            this.GrpListSpO2 = new CGraphLine.CGraphList();
+            this.GrpListPulse = new CGraphLine.CGraphList();
             this.label20 = new System.Windows.Forms.Label();
             this.NumStanderdType = new CNumber.CInNumber();
             this.label21 = new System.Windows.Forms.Label();
@@ -359,6 +399,13 @@ namespace Solnelor
             // 
             // tabGraph
             // 
+            this.tabGraph.Controls.Add(this.GrpRenge);
+            this.tabGraph.Controls.Add(this.TimRengEnd);
+            this.tabGraph.Controls.Add(this.label24);
+            this.tabGraph.Controls.Add(this.TimRengStart);
+            this.tabGraph.Controls.Add(this.label23);
+            this.tabGraph.Controls.Add(this.BtnMaskCancel);
+            this.tabGraph.Controls.Add(this.GrpData);
             this.tabGraph.Location = new System.Drawing.Point(4, 22);
             this.tabGraph.Name = "tabGraph";
             this.tabGraph.Padding = new System.Windows.Forms.Padding(3);
@@ -369,6 +416,39 @@ namespace Solnelor
             // 
             // tabReport
             // 
+            this.tabReport.Controls.Add(this.GrpListPulse);
+            this.tabReport.Controls.Add(this.GrpListSpO2);
+            this.tabReport.Controls.Add(this.lblBand4);
+            this.tabReport.Controls.Add(this.lblBand3);
+            this.tabReport.Controls.Add(this.lblBand2);
+            this.tabReport.Controls.Add(this.lblBand1);
+            this.tabReport.Controls.Add(this.lblBand0);
+            this.tabReport.Controls.Add(this.GrpBand);
+            this.tabReport.Controls.Add(this.GrpHstPulse);
+            this.tabReport.Controls.Add(this.GrpHstSpO2);
+            this.tabReport.Controls.Add(this.lblResultBand);
+            this.tabReport.Controls.Add(this.lblResultStat);
+            this.tabReport.Controls.Add(this.lblResultTime);
+            this.tabReport.Controls.Add(this.lblResultPatient);
+            this.tabReport.Controls.Add(this.BtnAnalysis);
+            this.tabReport.Controls.Add(this.TxtPulseComment);
+            this.tabReport.Controls.Add(this.label33);
+            this.tabReport.Controls.Add(this.TxtSpO2Comment);
+            this.tabReport.Controls.Add(this.label32);
+            this.tabReport.Controls.Add(this.NumTimeInterval);
+            this.tabReport.Controls.Add(this.label31);
+            this.tabReport.Controls.Add(this.NumPulseMax);
+            this.tabReport.Controls.Add(this.label30);
+            this.tabReport.Controls.Add(this.NumPulseMin);
+            this.tabReport.Controls.Add(this.label29);
+            this.tabReport.Controls.Add(this.NumSpO2Max);
+            this.tabReport.Controls.Add(this.label28);
+            this.tabReport.Controls.Add(this.NumSpO2Min);
+            this.tabReport.Controls.Add(this.label27);
+            this.tabReport.Controls.Add(this.NumKotei);
+            this.tabReport.Controls.Add(this.label26);
+            this.tabReport.Controls.Add(this.NumReportStandard);
+            this.tabReport.Controls.Add(this.label25);
             this.tabReport.Location = new System.Drawing.Point(4, 22);
             this.tabReport.Name = "tabReport";
             this.tabReport.Padding = new System.Windows.Forms.Padding(3);
@@ -715,6 +795,484 @@ namespace Solnelor
             this.BtnDelete.TabIndex = 26;
             this.BtnDelete.ButtonOn += new System.EventHandler(this.BtnDelete_ButtonOn);
             // 
+            // GrpData
+            // 
+            this.GrpData.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.GrpData.Location = new System.Drawing.Point(8, 8);
+            this.GrpData.Name = "GrpData";
+            this.GrpData.Size = new System.Drawing.Size(1056, 360);
+            this.GrpData.TabIndex = 0;
+            this.GrpData.BtomMargin = 40;
+            this.GrpData.XTitleLine = 2;
+            this.GrpData.StartMaskOn += new System.EventHandler(this.GrpData_StartMaskOn);
+            // 
+            // BtnMaskCancel
+            // 
+            this.BtnMaskCancel.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnMaskCancel.ButtonHeight = 30;
+            this.BtnMaskCancel.ButtonTitle = "マスク取消";
+            this.BtnMaskCancel.ButtonWidth = 85;
+            this.BtnMaskCancel.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnMaskCancel.Location = new System.Drawing.Point(8, 374);
+            this.BtnMaskCancel.Name = "BtnMaskCancel";
+            this.BtnMaskCancel.Size = new System.Drawing.Size(88, 33);
+            this.BtnMaskCancel.TabIndex = 1;
+            this.BtnMaskCancel.ButtonOn += new System.EventHandler(this.BtnMaskCancel_ButtonOn);
+            // 
+            // label23
+            // 
+            this.label23.AutoSize = true;
+            this.label23.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label23.Location = new System.Drawing.Point(130, 384);
+            this.label23.Name = "label23";
+            this.label23.TabIndex = 2;
+            this.label23.Text = "解析範囲";
+            // 
+            // TimRengStart
+            // 
+            this.TimRengStart.AutoSize = true;
+            this.TimRengStart.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.TimRengStart.Format = "HH:mm:ss";
+            this.TimRengStart.Location = new System.Drawing.Point(200, 379);
+            this.TimRengStart.Name = "TimRengStart";
+            this.TimRengStart.Size = new System.Drawing.Size(93, 25);
+            this.TimRengStart.TabIndex = 3;
+            this.TimRengStart.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.TimRengStart.TextBackColor = System.Drawing.Color.White;
+            this.TimRengStart.TimeHeight = 22;
+            this.TimRengStart.TimeWidth = 90;
+            this.TimRengStart.ValidatedOn += new System.EventHandler(this.TimRengStart_ValidatedOn);
+            // 
+            // label24
+            // 
+            this.label24.AutoSize = true;
+            this.label24.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label24.Location = new System.Drawing.Point(300, 384);
+            this.label24.Name = "label24";
+            this.label24.TabIndex = 4;
+            this.label24.Text = "～";
+            // 
+            // TimRengEnd
+            // 
+            this.TimRengEnd.AutoSize = true;
+            this.TimRengEnd.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.TimRengEnd.Format = "HH:mm:ss";
+            this.TimRengEnd.Location = new System.Drawing.Point(320, 379);
+            this.TimRengEnd.Name = "TimRengEnd";
+            this.TimRengEnd.Size = new System.Drawing.Size(93, 25);
+            this.TimRengEnd.TabIndex = 5;
+            this.TimRengEnd.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.TimRengEnd.TextBackColor = System.Drawing.Color.White;
+            this.TimRengEnd.TimeHeight = 22;
+            this.TimRengEnd.TimeWidth = 90;
+            this.TimRengEnd.ValidatedOn += new System.EventHandler(this.TimRengEnd_ValidatedOn);
+            // 
+            // GrpRenge
+            // 
+            this.GrpRenge.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.GrpRenge.Location = new System.Drawing.Point(8, 414);
+            this.GrpRenge.Name = "GrpRenge";
+            this.GrpRenge.Size = new System.Drawing.Size(1056, 240);
+            this.GrpRenge.TabIndex = 6;
+            this.GrpRenge.XTitleLine = 1;
+            this.GrpRenge.StartRengOn += new System.EventHandler(this.GrpRenge_StartRengOn);
+            this.GrpRenge.EndRengOn += new System.EventHandler(this.GrpRenge_EndRengOn);
+            // 
+            // label25
+            // 
+            this.label25.AutoSize = true;
+            this.label25.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label25.Location = new System.Drawing.Point(8, 14);
+            this.label25.Name = "label25";
+            this.label25.TabIndex = 0;
+            this.label25.Text = "基準低SpO2";
+            // 
+            // NumReportStandard
+            // 
+            this.NumReportStandard.AutoSize = true;
+            this.NumReportStandard.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumReportStandard.FormatKbn = ((short)(0));
+            this.NumReportStandard.Keta = ((short)(0));
+            this.NumReportStandard.Location = new System.Drawing.Point(110, 9);
+            this.NumReportStandard.MaxData = 100D;
+            this.NumReportStandard.MaxLength = 20;
+            this.NumReportStandard.MinData = 0D;
+            this.NumReportStandard.Name = "NumReportStandard";
+            this.NumReportStandard.Size = new System.Drawing.Size(63, 25);
+            this.NumReportStandard.TabIndex = 1;
+            this.NumReportStandard.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumReportStandard.TextBackColor = System.Drawing.Color.White;
+            this.NumReportStandard.TextHeight = 22;
+            this.NumReportStandard.TextWidth = 60;
+            // 
+            // label26
+            // 
+            this.label26.AutoSize = true;
+            this.label26.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label26.Location = new System.Drawing.Point(8, 44);
+            this.label26.Name = "label26";
+            this.label26.TabIndex = 2;
+            this.label26.Text = "低下持続";
+            // 
+            // NumKotei
+            // 
+            this.NumKotei.AutoSize = true;
+            this.NumKotei.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumKotei.FormatKbn = ((short)(0));
+            this.NumKotei.Keta = ((short)(0));
+            this.NumKotei.Location = new System.Drawing.Point(110, 39);
+            this.NumKotei.MaxData = 100D;
+            this.NumKotei.MaxLength = 20;
+            this.NumKotei.MinData = 0D;
+            this.NumKotei.Name = "NumKotei";
+            this.NumKotei.Size = new System.Drawing.Size(63, 25);
+            this.NumKotei.TabIndex = 3;
+            this.NumKotei.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumKotei.TextBackColor = System.Drawing.Color.White;
+            this.NumKotei.TextHeight = 22;
+            this.NumKotei.TextWidth = 60;
+            // 
+            // label27
+            // 
+            this.label27.AutoSize = true;
+            this.label27.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label27.Location = new System.Drawing.Point(8, 74);
+            this.label27.Name = "label27";
+            this.label27.TabIndex = 4;
+            this.label27.Text = "SpO2スケール";
+            // 
+            // NumSpO2Min
+            // 
+            this.NumSpO2Min.AutoSize = true;
+            this.NumSpO2Min.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumSpO2Min.FormatKbn = ((short)(0));
+            this.NumSpO2Min.Keta = ((short)(0));
+            this.NumSpO2Min.Location = new System.Drawing.Point(110, 69);
+            this.NumSpO2Min.MaxData = 300D;
+            this.NumSpO2Min.MaxLength = 20;
+            this.NumSpO2Min.MinData = 0D;
+            this.NumSpO2Min.Name = "NumSpO2Min";
+            this.NumSpO2Min.Size = new System.Drawing.Size(53, 25);
+            this.NumSpO2Min.TabIndex = 5;
+            this.NumSpO2Min.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumSpO2Min.TextBackColor = System.Drawing.Color.White;
+            this.NumSpO2Min.TextHeight = 22;
+            this.NumSpO2Min.TextWidth = 50;
+            // 
+            // label28
+            // 
+            this.label28.AutoSize = true;
+            this.label28.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label28.Location = new System.Drawing.Point(166, 74);
+            this.label28.Name = "label28";
+            this.label28.TabIndex = 6;
+            this.label28.Text = "～";
+            // 
+            // NumSpO2Max
+            // 
+            this.NumSpO2Max.AutoSize = true;
+            this.NumSpO2Max.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumSpO2Max.FormatKbn = ((short)(0));
+            this.NumSpO2Max.Keta = ((short)(0));
+            this.NumSpO2Max.Location = new System.Drawing.Point(184, 69);
+            this.NumSpO2Max.MaxData = 300D;
+            this.NumSpO2Max.MaxLength = 20;
+            this.NumSpO2Max.MinData = 0D;
+            this.NumSpO2Max.Name = "NumSpO2Max";
+            this.NumSpO2Max.Size = new System.Drawing.Size(53, 25);
+            this.NumSpO2Max.TabIndex = 7;
+            this.NumSpO2Max.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumSpO2Max.TextBackColor = System.Drawing.Color.White;
+            this.NumSpO2Max.TextHeight = 22;
+            this.NumSpO2Max.TextWidth = 50;
+            // 
+            // label29
+            // 
+            this.label29.AutoSize = true;
+            this.label29.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label29.Location = new System.Drawing.Point(8, 104);
+            this.label29.Name = "label29";
+            this.label29.TabIndex = 8;
+            this.label29.Text = "脈拍スケール";
+            // 
+            // NumPulseMin
+            // 
+            this.NumPulseMin.AutoSize = true;
+            this.NumPulseMin.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumPulseMin.FormatKbn = ((short)(0));
+            this.NumPulseMin.Keta = ((short)(0));
+            this.NumPulseMin.Location = new System.Drawing.Point(110, 99);
+            this.NumPulseMin.MaxData = 300D;
+            this.NumPulseMin.MaxLength = 20;
+            this.NumPulseMin.MinData = 0D;
+            this.NumPulseMin.Name = "NumPulseMin";
+            this.NumPulseMin.Size = new System.Drawing.Size(53, 25);
+            this.NumPulseMin.TabIndex = 9;
+            this.NumPulseMin.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumPulseMin.TextBackColor = System.Drawing.Color.White;
+            this.NumPulseMin.TextHeight = 22;
+            this.NumPulseMin.TextWidth = 50;
+            // 
+            // label30
+            // 
+            this.label30.AutoSize = true;
+            this.label30.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label30.Location = new System.Drawing.Point(166, 104);
+            this.label30.Name = "label30";
+            this.label30.TabIndex = 10;
+            this.label30.Text = "～";
+            // 
+            // NumPulseMax
+            // 
+            this.NumPulseMax.AutoSize = true;
+            this.NumPulseMax.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumPulseMax.FormatKbn = ((short)(0));
+            this.NumPulseMax.Keta = ((short)(0));
+            this.NumPulseMax.Location = new System.Drawing.Point(184, 99);
+            this.NumPulseMax.MaxData = 300D;
+            this.NumPulseMax.MaxLength = 20;
+            this.NumPulseMax.MinData = 0D;
+            this.NumPulseMax.Name = "NumPulseMax";
+            this.NumPulseMax.Size = new System.Drawing.Size(53, 25);
+            this.NumPulseMax.TabIndex = 11;
+            this.NumPulseMax.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumPulseMax.TextBackColor = System.Drawing.Color.White;
+            this.NumPulseMax.TextHeight = 22;
+            this.NumPulseMax.TextWidth = 50;
+            // 
+            // label31
+            // 
+            this.label31.AutoSize = true;
+            this.label31.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label31.Location = new System.Drawing.Point(8, 134);
+            this.label31.Name = "label31";
+            this.label31.TabIndex = 12;
+            this.label31.Text = "時間間隔";
+            // 
+            // NumTimeInterval
+            // 
+            this.NumTimeInterval.AutoSize = true;
+            this.NumTimeInterval.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.NumTimeInterval.FormatKbn = ((short)(0));
+            this.NumTimeInterval.Keta = ((short)(0));
+            this.NumTimeInterval.Location = new System.Drawing.Point(110, 129);
+            this.NumTimeInterval.MaxData = 99999D;
+            this.NumTimeInterval.MaxLength = 20;
+            this.NumTimeInterval.MinData = 0D;
+            this.NumTimeInterval.Name = "NumTimeInterval";
+            this.NumTimeInterval.Size = new System.Drawing.Size(63, 25);
+            this.NumTimeInterval.TabIndex = 13;
+            this.NumTimeInterval.TextActiveColor = System.Drawing.Color.LightYellow;
+            this.NumTimeInterval.TextBackColor = System.Drawing.Color.White;
+            this.NumTimeInterval.TextHeight = 22;
+            this.NumTimeInterval.TextWidth = 60;
+            // 
+            // label32
+            // 
+            this.label32.AutoSize = true;
+            this.label32.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label32.Location = new System.Drawing.Point(8, 164);
+            this.label32.Name = "label32";
+            this.label32.TabIndex = 14;
+            this.label32.Text = "SpO2コメント";
+            // 
+            // TxtSpO2Comment
+            // 
+            this.TxtSpO2Comment.AutoSize = true;
+            this.TxtSpO2Comment.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.TxtSpO2Comment.Location = new System.Drawing.Point(8, 182);
+            this.TxtSpO2Comment.MaxLength = 255;
+            this.TxtSpO2Comment.MultiLine = true;
+            this.TxtSpO2Comment.Name = "TxtSpO2Comment";
+            this.TxtSpO2Comment.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.TxtSpO2Comment.Size = new System.Drawing.Size(234, 63);
+            this.TxtSpO2Comment.strText = "";
+            this.TxtSpO2Comment.TabIndex = 15;
+            this.TxtSpO2Comment.textActiveColor = System.Drawing.Color.LightYellow;
+            this.TxtSpO2Comment.textBackColor = System.Drawing.Color.White;
+            this.TxtSpO2Comment.TextHeight = 60;
+            this.TxtSpO2Comment.TextImeMode = System.Windows.Forms.ImeMode.Hiragana;
+            this.TxtSpO2Comment.TextValue = "";
+            this.TxtSpO2Comment.TextWidth = 230;
+            // 
+            // label33
+            // 
+            this.label33.AutoSize = true;
+            this.label33.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.label33.Location = new System.Drawing.Point(8, 252);
+            this.label33.Name = "label33";
+            this.label33.TabIndex = 16;
+            this.label33.Text = "脈拍コメント";
+            // 
+            // TxtPulseComment
+            // 
+            this.TxtPulseComment.AutoSize = true;
+            this.TxtPulseComment.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.TxtPulseComment.Location = new System.Drawing.Point(8, 270);
+            this.TxtPulseComment.MaxLength = 255;
+            this.TxtPulseComment.MultiLine = true;
+            this.TxtPulseComment.Name = "TxtPulseComment";
+            this.TxtPulseComment.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.TxtPulseComment.Size = new System.Drawing.Size(234, 63);
+            this.TxtPulseComment.strText = "";
+            this.TxtPulseComment.TabIndex = 17;
+            this.TxtPulseComment.textActiveColor = System.Drawing.Color.LightYellow;
+            this.TxtPulseComment.textBackColor = System.Drawing.Color.White;
+            this.TxtPulseComment.TextHeight = 60;
+            this.TxtPulseComment.TextImeMode = System.Windows.Forms.ImeMode.Hiragana;
+            this.TxtPulseComment.TextValue = "";
+            this.TxtPulseComment.TextWidth = 230;
+            // 
+            // BtnAnalysis
+            // 
+            this.BtnAnalysis.ButtonBackColor = System.Drawing.SystemColors.Control;
+            this.BtnAnalysis.ButtonHeight = 30;
+            this.BtnAnalysis.ButtonTitle = "解析";
+            this.BtnAnalysis.ButtonWidth = 85;
+            this.BtnAnalysis.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.BtnAnalysis.Location = new System.Drawing.Point(8, 342);
+            this.BtnAnalysis.Name = "BtnAnalysis";
+            this.BtnAnalysis.Size = new System.Drawing.Size(88, 33);
+            this.BtnAnalysis.TabIndex = 18;
+            this.BtnAnalysis.ButtonOn += new System.EventHandler(this.BtnAnalysis_ButtonOn);
+            // 
+            // lblResultPatient
+            // 
+            this.lblResultPatient.AutoSize = true;
+            this.lblResultPatient.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblResultPatient.Location = new System.Drawing.Point(255, 8);
+            this.lblResultPatient.Name = "lblResultPatient";
+            this.lblResultPatient.TabIndex = 19;
+            this.lblResultPatient.Text = "";
+            // 
+            // lblResultTime
+            // 
+            this.lblResultTime.AutoSize = true;
+            this.lblResultTime.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblResultTime.Location = new System.Drawing.Point(255, 100);
+            this.lblResultTime.Name = "lblResultTime";
+            this.lblResultTime.TabIndex = 20;
+            this.lblResultTime.Text = "";
+            // 
+            // lblResultStat
+            // 
+            this.lblResultStat.AutoSize = true;
+            this.lblResultStat.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblResultStat.Location = new System.Drawing.Point(255, 170);
+            this.lblResultStat.Name = "lblResultStat";
+            this.lblResultStat.TabIndex = 21;
+            this.lblResultStat.Text = "";
+            // 
+            // lblResultBand
+            // 
+            this.lblResultBand.AutoSize = true;
+            this.lblResultBand.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblResultBand.Location = new System.Drawing.Point(255, 280);
+            this.lblResultBand.Name = "lblResultBand";
+            this.lblResultBand.TabIndex = 22;
+            this.lblResultBand.Text = "";
+            // 
+            // GrpHstSpO2
+            // 
+            this.GrpHstSpO2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.GrpHstSpO2.Location = new System.Drawing.Point(540, 8);
+            this.GrpHstSpO2.Name = "GrpHstSpO2";
+            this.GrpHstSpO2.Size = new System.Drawing.Size(260, 190);
+            this.GrpHstSpO2.TabIndex = 23;
+            this.GrpHstSpO2.GraphTitle = "SpO2分布";
+            this.GrpHstSpO2.XTitle = "SpO2";
+            this.GrpHstSpO2.YTitle = "%";
+            // 
+            // GrpHstPulse
+            // 
+            this.GrpHstPulse.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.GrpHstPulse.Location = new System.Drawing.Point(806, 8);
+            this.GrpHstPulse.Name = "GrpHstPulse";
+            this.GrpHstPulse.Size = new System.Drawing.Size(260, 190);
+            this.GrpHstPulse.TabIndex = 24;
+            this.GrpHstPulse.GraphTitle = "脈拍数分布";
+            this.GrpHstPulse.XTitle = "脈拍";
+            this.GrpHstPulse.YTitle = "%";
+            // 
+            // GrpBand
+            // 
+            this.GrpBand.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.GrpBand.Location = new System.Drawing.Point(540, 204);
+            this.GrpBand.Name = "GrpBand";
+            this.GrpBand.Size = new System.Drawing.Size(526, 70);
+            this.GrpBand.TabIndex = 25;
+            // 
+            // lblBand0
+            // 
+            this.lblBand0.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblBand0.Location = new System.Drawing.Point(570, 278);
+            this.lblBand0.Name = "lblBand0";
+            this.lblBand0.Size = new System.Drawing.Size(90, 14);
+            this.lblBand0.TabIndex = 26;
+            this.lblBand0.Text = "";
+            // 
+            // lblBand1
+            // 
+            this.lblBand1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblBand1.Location = new System.Drawing.Point(666, 278);
+            this.lblBand1.Name = "lblBand1";
+            this.lblBand1.Size = new System.Drawing.Size(90, 14);
+            this.lblBand1.TabIndex = 27;
+            this.lblBand1.Text = "";
+            // 
+            // lblBand2
+            // 
+            this.lblBand2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblBand2.Location = new System.Drawing.Point(762, 278);
+            this.lblBand2.Name = "lblBand2";
+            this.lblBand2.Size = new System.Drawing.Size(90, 14);
+            this.lblBand2.TabIndex = 28;
+            this.lblBand2.Text = "";
+            // 
+            // lblBand3
+            // 
+            this.lblBand3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblBand3.Location = new System.Drawing.Point(858, 278);
+            this.lblBand3.Name = "lblBand3";
+            this.lblBand3.Size = new System.Drawing.Size(90, 14);
+            this.lblBand3.TabIndex = 29;
+            this.lblBand3.Text = "";
+            // 
+            // lblBand4
+            // 
+            this.lblBand4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblBand4.Location = new System.Drawing.Point(954, 278);
+            this.lblBand4.Name = "lblBand4";
+            this.lblBand4.Size = new System.Drawing.Size(90, 14);
+            this.lblBand4.TabIndex = 30;
+            this.lblBand4.Text = "";
+            // 
+            // GrpListSpO2
+            // 
+            this.GrpListSpO2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.GrpListSpO2.Location = new System.Drawing.Point(540, 298);
+            this.GrpListSpO2.Name = "GrpListSpO2";
+            this.GrpListSpO2.Size = new System.Drawing.Size(526, 170);
+            this.GrpListSpO2.TabIndex = 31;
+            this.GrpListSpO2.GraphTitle = "SpO2";
+            this.GrpListSpO2.XTitle = "";
+            this.GrpListSpO2.XTitleLine = 1;
+            this.GrpListSpO2.YTitle = "SpO2";
+            this.GrpListSpO2.YTitle2 = "%";
+            // 
+            // GrpListPulse
+            // 
+            this.GrpListPulse.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.GrpListPulse.Location = new System.Drawing.Point(540, 474);
+            this.GrpListPulse.Name = "GrpListPulse";
+            this.GrpListPulse.Size = new System.Drawing.Size(526, 170);
+            this.GrpListPulse.TabIndex = 32;
+            this.GrpListPulse.GraphTitle = "脈拍";
+            this.GrpListPulse.XTitle = "";
+            this.GrpListPulse.XTitleLine = 1;
+            this.GrpListPulse.YTitle = "脈拍";
+            this.GrpListPulse.YTitle2 = "(bpm)";
+            // 
             // label20
             // 
             this.label20.AutoSize = true;
@@ -904,6 +1462,46 @@ namespace Solnelor
         private System.Windows.Forms.Label lblEnd;
         private CButtonJob.CButtonJob BtnUpdate;
         private CButtonJob.CButtonJob BtnDelete;
+        private Solnelor.CGraphData GrpData;
+        private CButtonJob.CButtonJob BtnMaskCancel;
+        private System.Windows.Forms.Label label23;
+        private CTime.CInTime TimRengStart;
+        private System.Windows.Forms.Label label24;
+        private CTime.CInTime TimRengEnd;
+        private CGraphRenge.CGraphRenge GrpRenge;
+        private System.Windows.Forms.Label label25;
+        private CNumber.CInNumber NumReportStandard;
+        private System.Windows.Forms.Label label26;
+        private CNumber.CInNumber NumKotei;
+        private System.Windows.Forms.Label label27;
+        private CNumber.CInNumber NumSpO2Min;
+        private System.Windows.Forms.Label label28;
+        private CNumber.CInNumber NumSpO2Max;
+        private System.Windows.Forms.Label label29;
+        private CNumber.CInNumber NumPulseMin;
+        private System.Windows.Forms.Label label30;
+        private CNumber.CInNumber NumPulseMax;
+        private System.Windows.Forms.Label label31;
+        private CNumber.CInNumber NumTimeInterval;
+        private System.Windows.Forms.Label label32;
+        private CText.CInText TxtSpO2Comment;
+        private System.Windows.Forms.Label label33;
+        private CText.CInText TxtPulseComment;
+        private CButtonJob.CButtonJob BtnAnalysis;
+        private System.Windows.Forms.Label lblResultPatient;
+        private System.Windows.Forms.Label lblResultTime;
+        private System.Windows.Forms.Label lblResultStat;
+        private System.Windows.Forms.Label lblResultBand;
+        private CGraphHst.CGraphHst GrpHstSpO2;
+        private CGraphHst.CGraphHst GrpHstPulse;
+        private Solnelor.CGraphBand GrpBand;
+        private System.Windows.Forms.Label lblBand0;
+        private System.Windows.Forms.Label lblBand1;
+        private System.Windows.Forms.Label lblBand2;
+        private System.Windows.Forms.Label lblBand3;
+        private System.Windows.Forms.Label lblBand4;
+        private CGraphLine.CGraphList GrpListSpO2;
+        private CGraphLine.CGraphList GrpListPulse;
         private System.Windows.Forms.Label label20;
         private CNumber.CInNumber NumStanderdType;
         private System.Windows.Forms.Label label21;

@@ -328,6 +328,7 @@ namespace Solnelor
             lblModel.Text = Data.MyModel;
             lblStart.Text = String.Format("{0:yyyy/MM/dd HH:mm:ss}", m_StartTime);
             lblEnd.Text = String.Format("{0:yyyy/MM/dd HH:mm:ss}", m_EndTime);
+            ReportLoad();
         }
 
         private void BtnUpdate_ButtonOn(object sender, EventArgs e)
@@ -384,7 +385,326 @@ namespace Solnelor
             lblModel.Text = "";
             lblStart.Text = "";
             lblEnd.Text = "";
+            ReportClear();
             InspectionListRead();
+        }
+        #endregion
+
+        #region グラフ・レポート
+        /// <summary>
+        /// 表示中の検査のレポート（なければ既定値）・マスク・解析範囲
+        /// </summary>
+        private void ReportLoad()
+        {
+            CDbReportData Report = new CDbReportData();
+            Report.MyInspectionId = m_InspectionId;
+            ArrayList MaskList = new ArrayList();
+            string ret = Report.ReportDataRead();
+            if (ret == "")
+            {
+                ret = Report.MaskDataRead(ref MaskList);
+            }
+            else if (ret == "NOT KEY")
+            {
+                Report.MyStartRengTime = m_StartTime;
+                Report.MyEndRengTime = m_EndTime;
+                Report.MyStandard = m_Basic.MyStandard;
+                Report.MyKotei = m_Basic.MyStandard1;
+                Report.MySpO2MinScale = 50;
+                Report.MySpO2MaxScale = 100;
+                Report.MyPulseMinScale = 50;
+                Report.MyPulseMaxScale = 100;
+                Report.MySpO2Comment = "";
+                Report.MyPulseComment = "";
+            }
+            else
+            {
+                MessageBox.Show(ret);
+                return;
+            }
+            NumReportStandard.intNumber = Report.MyStandard;
+            NumKotei.intNumber = Report.MyKotei;
+            NumSpO2Min.intNumber = Report.MySpO2MinScale;
+            NumSpO2Max.intNumber = Report.MySpO2MaxScale;
+            NumPulseMin.intNumber = Report.MyPulseMinScale;
+            NumPulseMax.intNumber = Report.MyPulseMaxScale;
+            NumTimeInterval.intNumber = Report.MyTimeInterval;
+            TxtSpO2Comment.TextValue = Report.MySpO2Comment;
+            TxtPulseComment.TextValue = Report.MyPulseComment;
+
+            ReportClear();
+            foreach (CCsvData Data in m_DataList)
+            {
+                GrpData.AddList(Data.ElapsedTime, Data.SP02, Data.Pulse);
+                GrpRenge.AddList(Data.ElapsedTime, Data.SP02, Data.Pulse);
+            }
+            GrpData.StartVal = 0;
+            GrpData.EndVal = (int)(m_EndTime - m_StartTime).TotalSeconds;
+            GrpData.StartTimeVal = m_StartTime;
+            GrpData.EndTimeVal = m_EndTime;
+            GrpData.VerticalMinSp02 = Report.MySpO2MinScale;
+            GrpData.VerticalMaxSp02 = Report.MySpO2MaxScale;
+            GrpData.VerticalMinPulse = Report.MyPulseMinScale;
+            GrpData.VerticalMaxPulse = Report.MyPulseMaxScale;
+            foreach (CMaskList Mask in MaskList)
+            {
+                GrpData.MaskAddList(Mask.StartTime, Mask.EndTime);
+            }
+            GrpData.DrowGraph();
+
+            GrpRenge.StartVal = GrpData.StartVal;
+            GrpRenge.EndVal = GrpData.EndVal;
+            GrpRenge.StartTimeVal = m_StartTime;
+            GrpRenge.EndTimeVal = m_EndTime;
+            GrpRenge.VerticalMinSp02 = Report.MySpO2MinScale;
+            GrpRenge.VerticalMaxSp02 = Report.MySpO2MaxScale;
+            GrpRenge.VerticalMinPulse = Report.MyPulseMinScale;
+            GrpRenge.VerticalMaxPulse = Report.MyPulseMaxScale;
+            GrpRenge.StartRengVal = (Report.MyStartRengTime - m_StartTime).TotalSeconds;
+            GrpRenge.EndRengVal = (Report.MyEndRengTime - m_StartTime).TotalSeconds;
+            TimRengStart.daTime = Report.MyStartRengTime;
+            TimRengEnd.daTime = Report.MyEndRengTime;
+            GrpRenge.DrowGraph();
+
+            if (ret == "")
+            {
+                ReportShow(Report);
+            }
+        }
+
+        /// <summary>
+        /// グラフと解析結果の消去
+        /// </summary>
+        private void ReportClear()
+        {
+            GrpData.CleearList();
+            GrpData.MaskClear();
+            GrpData.DrowGraph();
+            GrpRenge.CleearList();
+            GrpRenge.DrowGraph();
+            lblResultPatient.Text = "";
+            lblResultTime.Text = "";
+            lblResultStat.Text = "";
+            lblResultBand.Text = "";
+            GrpHstSpO2.ClearList();
+            GrpHstSpO2.Invalidate();
+            GrpHstPulse.ClearList();
+            GrpHstPulse.Invalidate();
+            GrpBand.CleearList();
+            GrpBand.DrowGraph();
+            GrpListSpO2.CleearList();
+            GrpListSpO2.MaskClear();
+            GrpListSpO2.DrowGraph();
+            GrpListPulse.CleearList();
+            GrpListPulse.MaskClear();
+            GrpListPulse.DrowGraph();
+        }
+
+        private void GrpData_StartMaskOn(object sender, EventArgs e)
+        {
+            double Start = GrpData.StartMaskChg;
+            double End = GrpData.EndMaskChg;
+            if (Start > End)
+            {
+                double Wk = Start;
+                Start = End;
+                End = Wk;
+            }
+            GrpData.MaskAddList(m_StartTime.AddSeconds(Start), m_StartTime.AddSeconds(End));
+            GrpData.DrowGraph();
+        }
+
+        private void BtnMaskCancel_ButtonOn(object sender, EventArgs e)
+        {
+            GrpData.MaskListRemove();
+            GrpData.DrowGraph();
+        }
+
+        private void GrpRenge_StartRengOn(object sender, EventArgs e)
+        {
+            TimRengStart.daTime = m_StartTime.AddSeconds(GrpRenge.StartRengVal);
+        }
+
+        private void GrpRenge_EndRengOn(object sender, EventArgs e)
+        {
+            TimRengEnd.daTime = m_StartTime.AddSeconds(GrpRenge.EndRengVal);
+        }
+
+        private void TimRengStart_ValidatedOn(object sender, EventArgs e)
+        {
+            GrpRenge.StartRengVal = (TimRengStart.daTime - m_StartTime).TotalSeconds;
+            GrpRenge.DrowGraph();
+        }
+
+        private void TimRengEnd_ValidatedOn(object sender, EventArgs e)
+        {
+            GrpRenge.EndRengVal = (TimRengEnd.daTime - m_StartTime).TotalSeconds;
+            GrpRenge.DrowGraph();
+        }
+
+        private void BtnAnalysis_ButtonOn(object sender, EventArgs e)
+        {
+            if (m_InspectionId < 0)
+            {
+                MessageBox.Show("検査が選択されていません。");
+                return;
+            }
+            CDbReportData Report = new CDbReportData();
+            Report.MyInspectionId = m_InspectionId;
+            Report.MyStartRengTime = m_StartTime.AddSeconds(GrpRenge.StartRengVal);
+            Report.MyEndRengTime = m_StartTime.AddSeconds(GrpRenge.EndRengVal);
+            Report.MyStandard = NumReportStandard.intNumber;
+            Report.MyKotei = NumKotei.intNumber;
+            Report.MySpO2MinScale = NumSpO2Min.intNumber;
+            Report.MySpO2MaxScale = NumSpO2Max.intNumber;
+            Report.MyPulseMinScale = NumPulseMin.intNumber;
+            Report.MyPulseMaxScale = NumPulseMax.intNumber;
+            Report.MyTimeInterval = NumTimeInterval.intNumber;
+            Report.MySpO2Comment = TxtSpO2Comment.TextValue;
+            Report.MyPulseComment = TxtPulseComment.TextValue;
+            Report.MaskClear();
+            foreach (CMaskList Mask in GrpData.MaskList)
+            {
+                Report.MaskAddList(Mask.StartTime, Mask.EndTime);
+            }
+            string ret = Report.ReportDataDelete();
+            if (ret == "")
+            {
+                ret = Report.ReportDataInsert();
+            }
+            if (ret == "")
+            {
+                ret = Report.MaskDataDelete();
+            }
+            if (ret == "")
+            {
+                ret = Report.MaskInsert();
+            }
+            if (ret != "")
+            {
+                MessageBox.Show(ret);
+                return;
+            }
+            ReportShow(Report);
+        }
+
+        /// <summary>
+        /// 保存されたレポートの計算と表示
+        /// </summary>
+        private void ReportShow(CDbReportData Report)
+        {
+            string ret = Report.ReportDataReadAll();
+            if (ret == "")
+            {
+                ret = Report.MaskDataRead();
+            }
+            if (ret != "")
+            {
+                MessageBox.Show(ret);
+                return;
+            }
+            Report.ReportCalc(m_DataList);
+
+            lblResultPatient.Text = String.Format("患者名　{0}\n性別　{1}　年齢　{2}歳\n診療科　{3}\n主治医　{4}\n機種　{5}　製造番号　{6}\n計測　{7:yyyy/MM/dd HH:mm:ss} - {8:yyyy/MM/dd HH:mm:ss}",
+                Report.MyPatientName, Report.MySex, new CCalc().AgeCalc(Report.MyBirthDate), Report.MyDepartmentName, Report.MyDoctorName,
+                Report.MyModel, Report.MySn, Report.MyMeasurementDateTime, Report.MyEndTime);
+            lblResultTime.Text = String.Format("計測時間　{0:HH:mm:ss}\n解析時間　{1:HH:mm:ss}\n有効時間　{2:HH:mm:ss}　{3:0.0}%\n欠損時間　{4:HH:mm:ss}　{5:0.0}%",
+                Report.MySokuteTime, Report.MyKaisekiTime, Report.MyYukouTime, Report.MyTimeRt * 100, Report.MyMukouTime, Report.MyMukouRt * 100);
+            lblResultStat.Text = String.Format("SpO2　平均 {0:0.0}　中央値 {1}　SD {2:0.00}　最大 {3}　最小 {4}\n脈拍　平均 {5:0.0}　中央値 {6}　SD {7:0.00}　最大 {8}　最小 {9}\n基準低SpO2 {10}%未満　{11}回　{12:HH:mm:ss}",
+                Report.MyAveragSpO2, Report.MyCenterSpO2, Report.MySdSpO2, Report.MyMaxSpO2, Report.MyMinSpO2,
+                Report.MyAveragPulse, Report.MyCenterPulse, Report.MySdPulse, Report.MyMaxPulse, Report.MyMinPulse,
+                Report.MyStanderdSpO2, Report.MyTeiNum, Report.MyTeiTime);
+
+            int[] TeiPt = new int[4];
+            int[] TeiNum = new int[4];
+            double[] TeiTime = new double[4];
+            int[] DownNum = new int[4];
+            int[] DownTime = new int[4];
+            Report.MyTeiSet(TeiPt);
+            Report.MyTeiNumGet(ref TeiNum);
+            Report.MyTeiNumGet(ref TeiTime);
+            Report.MyDownNum(DownNum);
+            Report.MyDownTime(DownTime);
+            string[] BandName = new string[5];
+            for (int i = 0; i < 3; i++)
+            {
+                BandName[i] = String.Format("{0}～{1}%未満", TeiPt[i + 1], TeiPt[i]);
+            }
+            BandName[3] = String.Format("{0}%未満", TeiPt[3]);
+            BandName[4] = "その他";
+            string Band = "低SpO2";
+            for (int i = 0; i < 4; i++)
+            {
+                Band += String.Format("\n{0}　{1}回　{2}", BandName[i], TeiNum[i], TimeSpan.FromSeconds(TeiTime[i]));
+            }
+            Band += "\n低下";
+            for (int i = 0; i < 4; i++)
+            {
+                Band += String.Format("\n{0}%{1}　{2}回　{3}", i + 2, i == 3 ? "以上" : "", DownNum[i], TimeSpan.FromSeconds(DownTime[i]));
+            }
+            lblResultBand.Text = Band;
+
+            GrpHstSpO2.ClearList();
+            foreach (CRateSpO2List Rate in Report.RateSpO2List)
+            {
+                GrpHstSpO2.AddList(Rate.Rate * 100, Rate.SP02);
+            }
+            GrpHstSpO2.VerticalMin = 0;
+            GrpHstSpO2.VerticalMax = 100;
+            GrpHstSpO2.Invalidate();
+            GrpHstPulse.ClearList();
+            foreach (CRatePulseList Rate in Report.RatePulseList)
+            {
+                GrpHstPulse.AddList(Rate.Rate * 100, Rate.Pulse);
+            }
+            GrpHstPulse.VerticalMin = 0;
+            GrpHstPulse.VerticalMax = 100;
+            GrpHstPulse.Invalidate();
+
+            CGraphCommon Common = new CGraphCommon();
+            Label[] BandLabel = { lblBand0, lblBand1, lblBand2, lblBand3, lblBand4 };
+            double Rest = 100;
+            GrpBand.CleearList();
+            for (int i = 0; i < 5; i++)
+            {
+                double Rt = Rest;
+                if (i < 4)
+                {
+                    Rt = TeiTime[i] / Report.MyKaisekiSecond * 100;
+                    Rest -= Rt;
+                }
+                GrpBand.AddList(Rt);
+                BandLabel[i].BackColor = Common.BandGraphColor(i);
+                BandLabel[i].Text = BandName[i];
+            }
+            GrpBand.DrowGraph();
+
+            LineShow(GrpListSpO2, Report, true);
+            LineShow(GrpListPulse, Report, false);
+        }
+
+        private void LineShow(CGraphLine.CGraphList Graph, CDbReportData Report, bool SpO2)
+        {
+            Graph.CleearList();
+            foreach (CCsvData Data in m_DataList)
+            {
+                if (Data.ElapsedTime >= Report.MyStartReng && Data.ElapsedTime <= Report.MyEndReng)
+                {
+                    Graph.AddList(SpO2 ? Data.SP02 : Data.Pulse, Data.ElapsedTime);
+                }
+            }
+            Graph.StartVal = Report.MyStartReng;
+            Graph.EndVal = Report.MyEndReng;
+            Graph.StartTimeVal = Report.MyMeasurementDateTime;
+            Graph.EndTimeVal = Report.MyEndTime;
+            Graph.MaskClear();
+            foreach (CMaskList Mask in Report.MaskList)
+            {
+                Graph.MaskAddList(Mask.StartTime, Mask.EndTime);
+            }
+            Graph.VerticalMin = SpO2 ? Report.MySpO2MinScale : Report.MyPulseMinScale;
+            Graph.VerticalMax = SpO2 ? Report.MySpO2MaxScale : Report.MyPulseMaxScale;
+            Graph.DrowGraph();
         }
         #endregion
 

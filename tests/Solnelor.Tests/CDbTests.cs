@@ -207,6 +207,16 @@ namespace Solnelor.Tests
             Assert.Equal(2, masks.Count);
             Assert.Equal(Start.AddSeconds(6), ((CMaskList)masks[1]).StartTime);
 
+            // ReportCalc on the stored readings: 4 s is missing, so 8 s is the only valid one.
+            ArrayList readings = new ArrayList();
+            CDbInspectionData data = new CDbInspectionData();
+            data.MyId = 1;
+            Assert.Equal("", data.MeisaiRead(ref readings));
+            read.ReportCalc(readings);
+            Assert.Equal(92, read.MyStanderdSpO2);
+            Assert.Equal(95, read.MyAveragSpO2);
+            Assert.Equal(4, read.MyYukouSecond);
+
             Assert.Equal("", read.ReportDataDelete());
             Assert.Equal("", read.MaskDataDelete());
             Assert.Equal("NOT KEY", read.ReportDataRead());

@@ -162,6 +162,60 @@ namespace Solnelor.Tests
         }
 
         [Fact]
+        public void Analysis_StoresTheReportWithItsRangeAndMaskAndShowsItsResults()
+        {
+            string folder = TestDb.Create();
+            frmMain form = Imported(folder);
+            DateTime start = new DateTime(2026, 12, 1, 12, 30, 14);
+
+            // A drag on the trend from 4.5 s back to 3.5 s masks the reading at 4 s.
+            CGraphData trend = Ctl<CGraphData>(form, "GrpData");
+            int plot = trend.Width - trend.LeftMargin - trend.RightMargin;
+            trend.StartMaskVal = trend.LeftMargin + plot * 4.5 / 6;
+            trend.EndMaskVal = trend.LeftMargin + plot * 3.5 / 6;
+            Call(form, "GrpData_StartMaskOn");
+            // The range: its start typed as 1 s, its end bar dragged to 5 s.
+            Ctl<CTime.CInTime>(form, "TimRengStart").daTime = start.AddSeconds(1);
+            Call(form, "TimRengStart_ValidatedOn");
+            CGraphRenge.CGraphRenge range = Ctl<CGraphRenge.CGraphRenge>(form, "GrpRenge");
+            range.EndRengVal = 5;
+            Call(form, "GrpRenge_EndRengOn");
+            Assert.Equal(start.AddSeconds(5), Ctl<CTime.CInTime>(form, "TimRengEnd").daTime);
+
+            Call(form, "BtnAnalysis_ButtonOn");
+
+            Assert.Equal(start.AddSeconds(1) + "|" + start.AddSeconds(5) + "|90|0|50|100|50|100",
+                TestDb.Sqlite("SELECT RengStartTime, RengEndTime, Standard, Kotei, SpO2MinScale, SpO2MaxScale, PulseMinScale, PulseMaxScale FROM ReportData WHERE InspectionId = 1;"));
+            Assert.Equal(start.AddSeconds(3) + "|" + start.AddSeconds(4), TestDb.Sqlite("SELECT StartTime, EndTime FROM DataMask WHERE InspectionId = 1;"));
+            // Of the readings (0 s, 90, 80), (2 s, 88, 82) and (4 s, 91, -) only the one at 2 s is
+            // in the range and not masked.
+            string time = Ctl<Label>(form, "lblResultTime").Text;
+            Assert.Contains("解析時間　00:00:04", time);
+            Assert.Contains("有効時間　00:00:02　50.0%", time);
+            string stat = Ctl<Label>(form, "lblResultStat").Text;
+            Assert.Contains("SpO2　平均 88.0　中央値 88", stat);
+            Assert.Contains("脈拍　平均 82.0", stat);
+            Assert.Contains("基準低SpO2 90%未満　1回", stat);
+            ArrayList slots = (ArrayList)typeof(CGraphHst.CGraphHst).GetField("m_list", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Ctl<CGraphHst.CGraphHst>(form, "GrpHstSpO2"));
+            Assert.Equal(21, slots.Count);
+            Assert.Equal(88, ((Struct.CListInfo)slots[12]).yoko);
+            Assert.Equal(100, ((Struct.CListInfo)slots[12]).axis);
+
+            // Read again, the measurement brings back its range, inputs, masks and results.
+            frmMain again = Started();
+            Ctl<CNumber.CInNumber>(again, "NumPatientId").intNumber = 7;
+            Call(again, "InspectionListRead");
+            Box(Ctl<CListBox.CListBox>(again, "LstInspection")).SelectedIndex = 0;
+            Call(again, "LstInspection_BoxClickOn");
+            range = Ctl<CGraphRenge.CGraphRenge>(again, "GrpRenge");
+            Assert.Equal(new[] { 1.0, 5.0 }, new[] { range.StartRengVal, range.EndRengVal });
+            Assert.Equal(start.AddSeconds(1), Ctl<CTime.CInTime>(again, "TimRengStart").daTime);
+            Assert.Equal(90, Ctl<CNumber.CInNumber>(again, "NumReportStandard").intNumber);
+            Assert.Equal(1, Ctl<CGraphData>(again, "GrpData").MaskListCount);
+            Assert.Equal(time, Ctl<Label>(again, "lblResultTime").Text);
+        }
+
+        [Fact]
         public void Settings_SaveStoresThemAndCancelReadsThemBack()
         {
             TestDb.Create();

@@ -1144,6 +1144,7 @@ namespace Solnelor.Data
             MyCalc.StartReng = StartReng;
             MyCalc.EndReng = EndReng;
             MyCalc.Intarval = this.m_Interval;
+            MyCalc.Standard = this.m_Standard;
             MyCalc.StartTime = this.m_MeasurementDateTime;
             MyCalc.EndTime = this.m_EndTime;
             MyCalc.StartRengTime = this.m_RengStartTime;
