@@ -216,9 +216,10 @@ namespace Solnelor
                 return;
             }
             CCsvList Session = null;
+            int No = LstCsv.ListSelectCodeIntGet();
             foreach (CCsvList Item in m_Csv.MyList)
             {
-                if (Item.no == LstCsv.ListSelectCodeIntGet())
+                if (Item.no == No)
                 {
                     Session = Item;
                 }
@@ -400,12 +401,14 @@ namespace Solnelor
             Report.MyInspectionId = m_InspectionId;
             ArrayList MaskList = new ArrayList();
             string ret = Report.ReportDataRead();
-            if (ret == "")
+            bool Stored = (ret == "");
+            if (Stored)
             {
                 ret = Report.MaskDataRead(ref MaskList);
             }
             else if (ret == "NOT KEY")
             {
+                ret = "";
                 Report.MyStartRengTime = m_StartTime;
                 Report.MyEndRengTime = m_EndTime;
                 Report.MyStandard = m_Basic.MyStandard;
@@ -417,7 +420,7 @@ namespace Solnelor
                 Report.MySpO2Comment = "";
                 Report.MyPulseComment = "";
             }
-            else
+            if (ret != "")
             {
                 MessageBox.Show(ret);
                 return;
@@ -466,7 +469,7 @@ namespace Solnelor
             TimRengEnd.daTime = Report.MyEndRengTime;
             GrpRenge.DrowGraph();
 
-            if (ret == "")
+            if (Stored)
             {
                 ReportShow(Report);
             }
