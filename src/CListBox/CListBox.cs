@@ -16,8 +16,6 @@ namespace CListBox
         private System.ComponentModel.IContainer components = null;        // 必要なデザイナ変数です。
         private ListBox box;
 
-        private int m_Box_Width = 150;
-        private int m_Box_Height = 100;
         private int m_ItemNo = 1;
         private int m_ItemNum = 1;
         private System.Drawing.Color m_BackColor = System.Drawing.Color.White;
@@ -40,11 +38,7 @@ namespace CListBox
         public Int32 BoxWidth
         {
             get { return box.Width; }
-            set
-            {
-                m_Box_Width = value;
-                box.Width = m_Box_Width;
-            }
+            set { box.Width = value; }
         }
 
         //***************************************************************************
@@ -53,11 +47,7 @@ namespace CListBox
         public Int32 BoxHeight
         {
             get { return box.Height; }
-            set
-            {
-                m_Box_Height = value;
-                box.Height = m_Box_Height;
-            }
+            set { box.Height = value; }
         }
 
         //***************************************************************************
