@@ -282,7 +282,7 @@ namespace Solnelor
                 Data2 = 0;
                 string line = sr.ReadLine();
                 aryWrok = line.Split(',');
-                if ((aryWrok[0] == "SpO2" && aryWrok[1] == "HR") == false)
+                if ((aryWrok[0] == "SpO2" && aryWrok[1] == "HR") == false && aryWrok[0] != "Model")
                 {
                     if (aryWrok[0] == "Last record time" && aryWrok[1].Length > 10)
                     {

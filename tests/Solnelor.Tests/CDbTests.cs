@@ -11,7 +11,7 @@ namespace Solnelor.Tests
     {
         private static readonly DateTime Start = new DateTime(2026, 12, 1, 22, 0, 0);
 
-        private static void PatientInsert(int Id, string Name)
+        internal static void PatientInsert(int Id, string Name)
         {
             CDbPatient patient = new CDbPatient();
             patient.MyId = Id;
@@ -70,22 +70,10 @@ namespace Solnelor.Tests
         }
 
         [Fact]
-        public void Mst_GetListRunsThePatientSearchWithItsNameFilterInIdOrder()
+        public void Mst_GetListBindsItsValuesAndGivesItsErrors()
         {
             TestDb.Create();
-            PatientInsert(12, "O'Neil 太郎");
-            PatientInsert(3, "佐藤");
-            PatientInsert(5, "O'Neil 次郎");
             ArrayList list = new ArrayList();
-
-            // The search's SQL, as DlgSearch builds it for the name "O'Neil".
-            string sql = "SELECT [Id] , [Name] FROM [PatientMst] WHERE [Name] Like '%" + "O'Neil".Replace("'", "''") + "%' ORDER BY [ID]";
-            Assert.Equal("", new CDbMst().GetList(sql, ref list));
-
-            Assert.Equal(2, list.Count);
-            Assert.Equal(5, ((CCodeTblList)list[0]).Id);
-            Assert.Equal("O'Neil 次郎", ((CCodeTblList)list[0]).Name);
-            Assert.Equal(12, ((CCodeTblList)list[1]).Id);
 
             // Values bind to the ? markers; a date column is listed as its text.
             InspectionInsert();

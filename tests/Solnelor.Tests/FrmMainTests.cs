@@ -14,9 +14,9 @@ namespace Solnelor.Tests
     /// </summary>
     public class FrmMainTests
     {
-        internal static T Ctl<T>(frmMain Form, string Name)
+        internal static T Ctl<T>(Form Form, string Name)
         {
-            return (T)typeof(frmMain).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return (T)Form.GetType().GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
         }
 
         internal static void Call(object Target, string Method)
