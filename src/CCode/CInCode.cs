@@ -250,10 +250,10 @@ namespace CCode
 						}
 					}
 					break;
-				// Time accepts digits only, no ':'.
 				case 5:				// 時間（12:01）
 					if ((e.KeyChar < '0' || e.KeyChar > '9')) {
-						if ((e.KeyChar != 0x08) &&			
+						if ((e.KeyChar != ':') &&
+						(e.KeyChar != 0x08) &&			
 						(e.KeyChar != 0x0D)){
 							e.Handled = true;
 						}

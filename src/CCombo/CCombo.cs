@@ -104,9 +104,11 @@ namespace CCombo
         //***************************************************************************
         private void CCombo_Load(object sender, EventArgs e)
         {
-            // Runs once when the control loads; codes added before that are cleared while
-            // box.Items keeps them, which breaks the index match.
-            m_list.Clear();
+            // Runs once when the control loads; codes added before that stay with their items.
+            if (box.Items.Count == 0)
+            {
+                m_list.Clear();
+            }
         }
 
         //***************************************************************************

@@ -12,6 +12,7 @@ namespace CDate
         public CInDate()
         {
             InitializeComponent();
+            m_date = date.Value;
         }
 
         #region "プロパティ"

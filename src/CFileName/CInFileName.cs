@@ -33,11 +33,7 @@ namespace CFileName
         private string m_strPath = "C:";
         private string m_strFile = "";
         private string m_Filter = "CSVファイル|*.csv";
-        /// <summary>
-        /// Starts false, but the text box itself stays enabled until TextEnabled is set, so this
-        /// value and txtName.Enabled can disagree.
-        /// </summary>
-        private Boolean m_Enabled = false;
+        private Boolean m_Enabled = true;
         private bool m_bRead = true;
         private System.Drawing.Color m_BackColor = System.Drawing.Color.White;
         private System.Drawing.Color m_ActiveColor = System.Drawing.Color.White;
@@ -153,8 +149,8 @@ namespace CFileName
         //***************************************************************************
         private void btnFile_Click(object sender, EventArgs e)
         {
-            // Both dialogs are created on every click even though only one is shown, and neither
-            // is disposed here.
+            // Both dialogs are created on every click even though only one is shown; both are
+            // disposed at the end.
             OpenFileDialog openDialog = new OpenFileDialog();
             SaveFileDialog saveDialog = new SaveFileDialog();
             try
@@ -183,17 +179,19 @@ namespace CFileName
                         openDialog.Title = m_strTitle;
                     }
 
-                    // In read mode the chosen file is opened once as a check; that stream is not
-                    // kept or closed here.
+                    // In read mode the chosen file is opened once as a check, and that stream is
+                    // closed again.
                     if (openDialog.ShowDialog() == DialogResult.OK)
                     {
                         //----- CHECK
-                        if (openDialog.OpenFile() == null)
+                        Stream check = openDialog.OpenFile();
+                        if (check == null)
                         {
                             //NODATA
                         }
                         else
                         {
+                            check.Close();
                             // Both the text box and m_strFile are updated so FileName and the next
                             // dialog start from the chosen file.
                             txtName.Text = openDialog.FileName;
@@ -249,6 +247,11 @@ namespace CFileName
                 // Any error from the dialog or from opening the file is shown to the user and not
                 // rethrown.
                 MessageBox.Show(err.Message);
+            }
+            finally
+            {
+                openDialog.Dispose();
+                saveDialog.Dispose();
             }
 
         }

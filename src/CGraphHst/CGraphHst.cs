@@ -209,9 +209,9 @@ namespace CGraphHst
             ltf = gh.MeasureString(String.Format("{0:0}", m_Max), this.Font);
 
             Brush bs;
-            // Text and the frame pen take the parent's ForeColor, so the control must already be
-            // placed on a parent before it paints.
-            bs = new SolidBrush(this.Parent.ForeColor);
+            // Text takes TextColor and the frame pen the parent's ForeColor, so the control must
+            // already be placed on a parent before it paints.
+            bs = new SolidBrush(this.m_TextColor);
             // Min, mid and max labels are right-aligned 2 px left of the plot frame; a left margin
             // narrower than the label text pushes them off the control.
             gh.DrawString(String.Format("{0:0}", m_Min), this.Font, bs, m_LeftMargin - stf.Width - 2, this.Height - m_BtomMargin - stf.Height / 2);

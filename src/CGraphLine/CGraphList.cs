@@ -216,8 +216,8 @@ namespace CGraphLine
             base.OnPaint(e);
 
             int YInterVal;
-            // The second tick row continues from this date as left by the first row, so it shows
-            // the times that follow the first row's span.
+            // Tick label time: the first row counts the clock time from StartTimeVal, the second
+            // the elapsed time from midnight.
             DateTime d = new DateTime(2000, 1, 1, 0, 0, 0);
             string strFormat;
             double yp;
@@ -235,8 +235,9 @@ namespace CGraphLine
             bool oneflg = false;
             Brush br;
             Pen LinePen = new Pen(GraphColor, GraphWidth);
-            // Text and border take the parent's ForeColor, so a parent must exist before painting.
-            Brush sBrush = new SolidBrush(Parent.ForeColor);
+            // Text takes TextColor and the border the parent's ForeColor, so a parent must exist
+            // before painting.
+            Brush sBrush = new SolidBrush(TextColor);
             Pen borderPen = new Pen(Parent.ForeColor, 1);
 
             try
@@ -311,6 +312,7 @@ namespace CGraphLine
                 if (XTitleLine > 1)
                 {
                     //横軸の目盛り
+                    d = new DateTime(2000, 1, 1, 0, 0, 0);
                     for (yp = 0; yp < EndVal; )
                     {
                         if (YInterVal * 0.4 <= EndVal - yp)
@@ -328,7 +330,8 @@ namespace CGraphLine
                     if (oneflg == true)
                     {
                         p = GetPoint(m_Min, EndVal);
-                        // This row's end label counts from a fixed date rather than StartTimeVal.
+                        // This row's end label is the elapsed time, counted from midnight like its
+                        // ticks.
                         DateTime dt = new DateTime(2010, 7, 1, 0, 0, 0);
                         dt = dt.AddSeconds(EndVal);
                         stringSize = g.MeasureString(String.Format(strFormat, dt), this.Font);
@@ -467,6 +470,7 @@ namespace CGraphLine
                     Rectangle r1 = new System.Drawing.Rectangle(po[0].X, this.TopMargin, po[1].X - po[0].X, this.Height - TopMargin - BtomMargin);
                     e.Graphics.FillRectangle(br, r1);
                 }
+                br.Dispose();
 
                 //ここまで
 
@@ -483,7 +487,7 @@ namespace CGraphLine
                 borderPen.Dispose();
                 sBrush.Dispose();
                 penAxZero.Dispose();
-                g.Dispose();
+                penAcZero.Dispose();
 
             }
 

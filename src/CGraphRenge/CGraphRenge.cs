@@ -102,6 +102,7 @@ namespace CGraphRenge
 			this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
 			this.Name = "CGraphRenge";
 			this.Load += new System.EventHandler(this.CGraphRenge_Load);
+			this.Resize += new System.EventHandler(this.CGraphRenge_Load);
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CGraphRenge_MouseDown);
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.CGraphRenge_MouseUp);
 			this.ResumeLayout(false);
@@ -197,9 +198,6 @@ namespace CGraphRenge
 			Pen MajorLinePen = new Pen(System.Drawing.Color.Green, 1);
 
 			// グラフ
-			g = this.CreateGraphics() ;							//描画先ToBitmap用に以下の一文を追加
-			// From here on, drawing goes to a surface from CreateGraphics, which the finally block
-			// disposes.
 			Pen GraphFramePen = new System.Drawing.Pen(this.Parent.ForeColor, 1);
 			Rectangle Rect = new Rectangle(m_LeftMargin, 4, this.Width - this.m_LeftMargin - this.RightMargin , m_Height);
 			g.DrawRectangle(GraphFramePen, Rect);
@@ -315,7 +313,7 @@ namespace CGraphRenge
 				ScaleBasePen.Dispose();
 				GraphFramePen.Dispose();
 				ScalePen.Dispose();
-				g.Dispose();
+				MajorLinePen.Dispose();
 			} 
 		}
 

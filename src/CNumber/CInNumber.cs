@@ -156,14 +156,10 @@ namespace CNumber
 			}
 		}
 		
-		/// <summary>
-		/// Truncates toward zero through an int cast, so a saved value outside the int range does
-		/// not carry over into the long.
-		/// </summary>
 		public long longNumberSave
 		{
 			get{
-				return (int)this.m_dNumberSave;
+				return (long)this.m_dNumberSave;
 			}
 		}
 

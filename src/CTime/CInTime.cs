@@ -26,6 +26,7 @@ namespace CTime
     public CInTime()
 		{
             InitializeComponent();
+            m_time = txtTime.Value;
         }
     protected override void Dispose(bool disposing)
     {
@@ -82,7 +83,7 @@ namespace CTime
             // 
             // txtTime
             // 
-            this.txtTime.CustomFormat = "hh:mm";
+            this.txtTime.CustomFormat = "HH:mm";
             this.txtTime.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
             this.txtTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.txtTime.Location = new System.Drawing.Point(0, 0);
@@ -168,7 +169,7 @@ namespace CTime
     public void SetTime(short hh, short mm, short ss)
     {
         // The DateTime constructor rejects hours outside 0-23 and minutes or seconds outside 0-59.
-        System.DateTime time = new DateTime(1, 1, 1, hh, mm, ss);
+        System.DateTime time = new DateTime(txtTime.Value.Year, txtTime.Value.Month, txtTime.Value.Day, hh, mm, ss);
         txtTime.Value = time;
         m_time = time;
     }
@@ -184,7 +185,7 @@ namespace CTime
         try
         {
             // Reads m_time, not the picker, so a value still being edited is not returned until
-            // validation; before any set or validation it gives 0, 0, 0.
+            // validation; before any set or validation it gives the time the picker started with.
             ihh = m_time.Hour;
             imm = m_time.Minute;
             iss = m_time.Second;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Solnelor.Struct;
@@ -155,7 +156,8 @@ namespace Solnelor
                 else
                 {
                     // Times with only hours and minutes get ":00" appended, so the single
-                    // ParseExact pattern accepts both forms. The parse uses the current culture.
+                    // ParseExact pattern accepts both forms. The parse uses the invariant culture, so
+                    // its '/' is a slash in every culture.
                     if (aryWrok[0] == "Last record time" && aryWrok[1].Length > 10)
                     {
                         int iCnt = 0;
@@ -172,7 +174,7 @@ namespace Solnelor
                             tmpDay = tmpDay + ":00";
                         }
                         //本来は最終レコード時間のはずだが、最終計測時間になってしまっているので、注意
-                        m_LastTime = DateTime.ParseExact(tmpDay, "yyyy/M/d H:m:s", null);
+                        m_LastTime = DateTime.ParseExact(tmpDay, "yyyy/M/d H:m:s", CultureInfo.InvariantCulture);
                     }
                     else if (aryWrok[0] == "Record interval (sec)" && aryWrok[1].Length > 0)
                     {
@@ -300,7 +302,7 @@ namespace Solnelor
                             tmpDay = tmpDay + ":00";
                         }
                         //本来は最終レコード時間のはずだが、最終計測時間になってしまっているので、注意
-                        m_LastTime = DateTime.ParseExact(tmpDay, "yyyy/M/d H:m:s", null);
+                        m_LastTime = DateTime.ParseExact(tmpDay, "yyyy/M/d H:m:s", CultureInfo.InvariantCulture);
                     }
                     else if (aryWrok[0] == "Record interval (sec)" && aryWrok[1].Length > 0)
                     {

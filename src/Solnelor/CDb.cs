@@ -8,8 +8,8 @@ namespace Solnelor
         private OleDbConnection m_conn = new OleDbConnection();
 
         /// <summary>
-        /// Every read rebuilds the connection string before returning the shared connection. An
-        /// error from that step is dropped here.
+        /// Every read rebuilds the connection string, unless the shared connection is open, before
+        /// returning the shared connection. An error from that step is dropped here.
         /// </summary>
         public OleDbConnection Connect
         {
@@ -24,9 +24,12 @@ namespace Solnelor
             string stErr = "";
             try
             {
-                this.m_conn.ConnectionString = Properties.Settings.Default.Connection1
-                                      + "Data source= " + Properties.Settings.Default.DbPath
-                                      + "\\" + Properties.Settings.Default.Connection2;
+                if (this.m_conn.State == System.Data.ConnectionState.Closed)
+                {
+                    this.m_conn.ConnectionString = Properties.Settings.Default.Connection1
+                                          + "Data source= " + Properties.Settings.Default.DbPath
+                                          + "\\" + Properties.Settings.Default.Connection2;
+                }
             }
             catch (Exception exc)
             {

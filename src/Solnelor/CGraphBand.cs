@@ -131,7 +131,10 @@ namespace Solnelor
 
 						// The colour comes from the entry's position. Only five colours exist, so
 						// the list holds at most five entries.
-						g.FillRectangle(new SolidBrush(m_BandGraphColor[i]), preP.X, preP.Y, p.X - preP.X, this.Height - m_TopMargin - m_BtomMargin);
+						using (Brush BandBrush = new SolidBrush(m_BandGraphColor[i]))
+						{
+							g.FillRectangle(BandBrush, preP.X, preP.Y, p.X - preP.X, this.Height - m_TopMargin - m_BtomMargin);
+						}
 						g.DrawRectangle(GraphFramePen, preP.X, preP.Y, p.X - preP.X, this.Height - m_TopMargin - m_BtomMargin);
 						preP = p;
 					}
@@ -146,7 +149,6 @@ namespace Solnelor
 			{
 				GraphFramePen.Dispose();
 				ScalePen.Dispose();
-				g.Dispose();
 			} 
 		}
 

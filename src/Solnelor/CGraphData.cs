@@ -404,7 +404,7 @@ namespace Solnelor
             System.Drawing.Pen lp = new System.Drawing.Pen(System.Drawing.Color.Black, 1);
             System.Drawing.Point ap = new System.Drawing.Point();
             System.Drawing.Pen wiPen = new System.Drawing.Pen(System.Drawing.Color.Green, 1);
-            System.Drawing.Brush brush = new System.Drawing.SolidBrush(this.Parent.ForeColor);
+            System.Drawing.Brush brush = new System.Drawing.SolidBrush(m_TextColor);
 
             int Interv;
             int i;
@@ -420,8 +420,6 @@ namespace Solnelor
 
             try
             {
-                gra = this.CreateGraphics();
-
                 //--------------------------横軸時間表示-------------------------------
                 Interv = ShowInterVal(EndVal);
                 if (EndVal < 240)
@@ -654,8 +652,8 @@ namespace Solnelor
                         {
                             continue;
                         }
-                        if (kt < CML.StartTime) kt = CML.StartTime;
-                        if (st > CML.EndTime) st = CML.EndTime;
+                        if (kt < m_StartTime) kt = m_StartTime;
+                        if (st > m_EndTime) st = m_EndTime;
                         dd = (kt - m_StartTime).TotalSeconds;
                         PbPoint[0] = GetPulsePoint(m_MaxPulse, dd);
                         dd = (st - m_StartTime).TotalSeconds;
@@ -663,6 +661,7 @@ namespace Solnelor
                         dr = new Rectangle(PbPoint[0].X, m_TopMargin, PbPoint[1].X - PbPoint[0].X, this.Height - m_TopMargin - m_BtomMargin);
                         e.Graphics.FillRectangle(mask, dr);
                     }
+                    mask.Dispose();
                 }
             }
             catch (System.Exception ex)
@@ -675,7 +674,8 @@ namespace Solnelor
                 GraphPen2.Dispose();
                 WakuPen.Dispose();
                 lp.Dispose();
-                gra.Dispose();
+                wiPen.Dispose();
+                brush.Dispose();
             }
         }
         /// <summary>
@@ -890,6 +890,7 @@ namespace Solnelor
                     System.Drawing.Graphics gra = this.CreateGraphics();
                     System.Drawing.Pen wiPen = new System.Drawing.Pen(System.Drawing.Color.Red, 1);
                     gra.DrawLine(wiPen, (int)StartMaskVal, m_TopMargin, (int)StartMaskVal, m_Height + m_Height + 7 + m_TopMargin);
+                    wiPen.Dispose();
                     gra.Dispose();
                 }
             }
@@ -961,6 +962,7 @@ namespace Solnelor
             this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "CGraphData";
             this.Load += new System.EventHandler(this.CGraphData_Load);
+            this.Resize += new System.EventHandler(this.CGraphData_Load);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CGraphData_MouseDown);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.CGraphData_MouseUp);
             this.ResumeLayout(false);

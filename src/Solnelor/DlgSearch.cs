@@ -163,6 +163,7 @@ namespace Solnelor
 			this.Controls.Add(this.BtnSearch);
 			this.Controls.Add(this.TextName);
 			this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((Byte)(128)));
+			this.KeyPreview = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "DlgSearch";

@@ -24,6 +24,11 @@ namespace System.Data.OleDb
             }
         }
 
+        public ConnectionState State
+        {
+            get { return m_Sqlite == null ? ConnectionState.Closed : ConnectionState.Open; }
+        }
+
         internal SqliteConnection Sqlite
         {
             get

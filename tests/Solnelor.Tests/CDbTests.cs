@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.IO;
 using Solnelor.Data;
 using Solnelor.Struct;
@@ -67,6 +68,20 @@ namespace Solnelor.Tests
             Assert.Equal(58, again.MyWeight);
 
             Assert.Equal("NOT KEY", new CDbPatient().SqlRead(8));
+        }
+
+        [Fact]
+        public void Connect_LeavesTheOpenConnectionWithItsUser()
+        {
+            TestDb.Create();
+            CDb db = new CDb();
+            // var: the test also sees System.Data's OleDb types, which stubs/OleDb stands in for.
+            var con = db.Connect;
+            con.Open();
+
+            Assert.Same(con, db.Connect);
+            Assert.Equal(ConnectionState.Open, con.State);
+            con.Close();
         }
 
         [Fact]
@@ -176,7 +191,6 @@ namespace Solnelor.Tests
             report.MySpO2Comment = "SpO2 所見";
             report.MaskAddList(Start, Start.AddSeconds(2));
             report.MaskAddList(Start.AddSeconds(6), Start.AddSeconds(7));
-            // ReportDataInsert reads the connection a second time while it is open.
             Assert.Equal("", report.ReportDataInsert());
             Assert.Equal("", report.MaskInsert());
 

@@ -14,9 +14,9 @@ namespace Solnelor.Tests
     /// </summary>
     public class FrmMainTests
     {
-        internal static T Ctl<T>(Form Form, string Name)
+        internal static T Ctl<T>(object Owner, string Name)
         {
-            return (T)Form.GetType().GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return (T)Owner.GetType().GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Owner);
         }
 
         internal static void Call(object Target, string Method)

@@ -126,7 +126,7 @@ namespace Solnelor.Data
                 com.Parameters.Add("BirthDate", OleDbType.DBDate).Value = m_BirthDate;
                 com.Parameters.Add("Sex", OleDbType.Integer).Value = m_Sex;
                 // Id is the last placeholder, matching the WHERE clause.
-                com.Parameters.Add("ID", OleDbType.VarWChar).Value = Id;
+                com.Parameters.Add("ID", OleDbType.Integer).Value = Id;
                 con.Open();
                 com.ExecuteNonQuery();
                 return "";

@@ -709,7 +709,6 @@ namespace Solnelor.Data
                     this.MySpO2MaxScale + "," + this.MyPulseMinScale + "," + this.MyPulseMaxScale + "," +
                     this.MyTimeInterval + ", ?, ?" +
                     "," + this.m_Kotei + ",'"+System.DateTime.Today+"')";
-                Conn = m_MyDb.Connect;
                 OleDbCommand Cmd = new OleDbCommand(WkSQLStr, Conn);
                 // OleDb binds "?" placeholders by position, not by name, so these two AddWithValue
                 // calls must stay in the same order as the placeholders. Null comments are stored
@@ -717,7 +716,6 @@ namespace Solnelor.Data
                 Cmd.Parameters.AddWithValue("@SpO2Comment", this.m_SpO2Comment ?? "");
                 Cmd.Parameters.AddWithValue("@PulseComment", this.m_PulseComment ?? "");
                 
-                Conn.Open();
                 OleReader = Cmd.ExecuteReader();
 
                 return "";
