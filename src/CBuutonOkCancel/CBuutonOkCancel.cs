@@ -95,8 +95,8 @@ namespace CBuutonOkCancel
         /// </summary>
         public void  SetFont(string Name, short FontSize)
         {
-            this.buttonOk.Font = new System.Drawing.Font(Name, (float)FontSize);
-            this.buttonCancel.Font = new System.Drawing.Font(Name, (float)FontSize);
+            this.buttonOk.Font = new System.Drawing.Font(Name, FontSize);
+            this.buttonCancel.Font = new System.Drawing.Font(Name, FontSize);
         }
 
 

@@ -155,7 +155,7 @@ namespace CCombo
             {
                 // Same rule as the file-name control: the font changes only with a name and a
                 // positive size.
-                box.Font = new Font(FontName, (float)FontSize);
+                box.Font = new Font(FontName, FontSize);
             }
         }
 

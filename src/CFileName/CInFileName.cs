@@ -627,7 +627,7 @@ namespace CFileName
             {
                 // The font is changed only when a name is given and the size is positive;
                 // otherwise the current font stays.
-                txtName.Font = new Font(FontName, (float)FontSize);
+                txtName.Font = new Font(FontName, FontSize);
             }
 
             //   BUTTON VISIBLE
@@ -722,7 +722,7 @@ namespace CFileName
         public void SetFont(string Name, Int16 FontSize)
         {
             // No check on Name or size; a size of zero or less throws from the Font constructor.
-            txtName.Font = new Font(Name, (float)FontSize);
+            txtName.Font = new Font(Name, FontSize);
         }
     }
 }

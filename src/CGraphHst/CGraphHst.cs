@@ -265,7 +265,7 @@ namespace CGraphHst
                 // Ratio of the widest label to one bar width. Up to 0.75, every bar gets a label;
                 // up to 2, every second one; above 2, every fourth one, starting from the first
                 // bar.
-                float hv = (off_sf.Width / (float)this.GraphWidth);
+                float hv = off_sf.Width / this.GraphWidth;
                 int i = 0;
                 double wa_yoko = 0;
                 Point[] pts = new Point[m_list.Count];
@@ -286,10 +286,9 @@ namespace CGraphHst
                     int mod2 = i % 2;
                     int mod4 = i % 4;
                     tf = gh.MeasureString(String.Format("{0:0}", cb.yoko), this.Font);
-                    float ss = (float)0;
                     // Offset that centres the label under its bar; it goes negative when the label
                     // is wider than the bar.
-                    ss = (float)(GraphWidth / 2) - (float)(tf.Width / 2);
+                    float ss = GraphWidth / 2 - tf.Width / 2;
                     if (hv <= 0.75)
                     {
                         gh.DrawString(String.Format("{0:0}", cb.yoko), this.Font, bs, pt.X + ss, pt.Y + 5);

@@ -82,8 +82,7 @@ namespace Solnelor
             // removes elapsed seconds 60 through 90.
             foreach (Struct.CMaskList wkStCalc in m_MaskList)
             {
-                TimeSpan TimeRimit = wkStCalc.StartTime - m_StartTime;
-                iStart = (int)TimeRimit.TotalSeconds;
+                iStart = (int)(wkStCalc.StartTime - m_StartTime).TotalSeconds;
 
                 iEnd = (int)(wkStCalc.EndTime - m_StartTime).TotalSeconds;
 
@@ -215,7 +214,6 @@ namespace Solnelor
             // The result depends on the local clock at the moment of the call.
             DateTime dtNow = DateTime.Now;
             int intDate;
-            int iAge;
             int iTump;
             int iBirthD;
 
@@ -226,8 +224,7 @@ namespace Solnelor
             iTump = (dtNow.Month * 100) + dtNow.Day;
             iBirthD = (BirthDay.Month * 100) + BirthDay.Day;
             if (iTump < iBirthD) { intDate--; }
-            iAge = intDate;
-            return iAge;
+            return intDate;
         }
 
         /// <summary>
@@ -862,7 +859,7 @@ namespace Solnelor
                                     tableDown.Add(iMax - iChk);
                                     tableDownTimes.Add(iChkTime - iMaxTime);
                                     iMax = wkCsvData.SP02;
-                                    iMaxTime = wkCsvData.ElapsedTime; ;
+                                    iMaxTime = wkCsvData.ElapsedTime;
                                     blDown = false;
                                 }
                             }
@@ -889,7 +886,7 @@ namespace Solnelor
                                     tableDown.Add(iMax - iChk);
                                     tableDownTimes.Add(iChkTime - iMaxTime);
                                     iMax = wkCsvData.SP02;
-                                    iMaxTime = wkCsvData.ElapsedTime; ;
+                                    iMaxTime = wkCsvData.ElapsedTime;
                                     blDown = false;
                                 }
                             }
@@ -1009,7 +1006,7 @@ namespace Solnelor
                 }
                 else
                 {
-                    m_RateSpO2List.Add(new Struct.CRateSpO2List((int)RateSpO2List_Data.STANDARD_SPO2 - i, iList[i] * m_Intarval, (double)0));
+                    m_RateSpO2List.Add(new Struct.CRateSpO2List((int)RateSpO2List_Data.STANDARD_SPO2 - i, iList[i] * m_Intarval, 0));
                 }
             }
             if (iCount == 0)
@@ -1088,7 +1085,7 @@ namespace Solnelor
                 else
                 {
                     // With no data, every bin label is written as 0.
-                    m_RatePulseList.Add(new Struct.CRatePulseList(0, iList[i] * m_Intarval, (double)0));
+                    m_RatePulseList.Add(new Struct.CRatePulseList(0, iList[i] * m_Intarval, 0));
                 }
             }
             if (iCount == 0)

@@ -122,8 +122,6 @@ namespace Solnelor
         /// <returns>エラーメッセージ</returns>
         public string CsvListGet(string FileName)
         {
-            string ret = "";
-
             int ItemNumber = 0;
             int CsvLine = 0;
             int ListNo = 0;
@@ -144,11 +142,10 @@ namespace Solnelor
             CDbInspectionData inspectionData = new CDbInspectionData();
             while (sr.Peek() != -1)
             {
-                string[] aryWrok = new string[3];
                 Data1 = 0;
                 Data2 = 0;
                 string line = sr.ReadLine();
-                aryWrok = line.Split(',');
+                string[] aryWrok = line.Split(',');
                 if (aryWrok[0] == "Model")
                 {
                     model = aryWrok[1];
@@ -252,7 +249,7 @@ namespace Solnelor
                     sr.Close();
             inspectionData.close();
 
-            return ret;
+            return "";
 
         }
         /// <summary>
@@ -263,7 +260,6 @@ namespace Solnelor
         /// <returns></returns>
         public string CsvRead(string FileName, int no,int Interval, ref int ElapsedTime)
         {
-            string ret = "";
             System.IO.StreamReader sr = null;
             int ItemNumber = 0;
             int Data1,Data2;
@@ -279,11 +275,10 @@ namespace Solnelor
 
             while (sr.Peek() != -1)
             {
-                string[] aryWrok = new string[4];
                 Data1 = 0;
                 Data2 = 0;
                 string line = sr.ReadLine();
-                aryWrok = line.Split(',');
+                string[] aryWrok = line.Split(',');
                 if ((aryWrok[0] == "SpO2" && aryWrok[1] == "HR") == false && aryWrok[0] != "Model")
                 {
                     if (aryWrok[0] == "Last record time" && aryWrok[1].Length > 10)
@@ -343,7 +338,7 @@ namespace Solnelor
                 }
             }
             sr.Close();
-            return ret;
+            return "";
         }
 
         public static bool IsNumeric(string stTarget)

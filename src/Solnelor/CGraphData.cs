@@ -742,7 +742,7 @@ namespace Solnelor
             double ret;
             if (axdis < m_LeftMargin)
             {
-                ret = (int)m_Start;
+                ret = m_Start;
                 return ret;
             }
             if (axdis > this.Width - m_RightMargin)

@@ -286,8 +286,7 @@ namespace Solnelor.Data
         /// </summary>
         public void MaskAddList(DateTime StartTime, DateTime EndTime)
         {
-            CMaskList MyMaskList = new CMaskList(StartTime, EndTime);
-            m_MaskList.Add(MyMaskList); ;
+            m_MaskList.Add(new CMaskList(StartTime, EndTime));
 
         }
         /// <summary>
@@ -321,8 +320,7 @@ namespace Solnelor.Data
         /// </summary>
         public void RateSpO2ListkAddList(int SpO2, int TotalTime, double Rate)
         {
-            CRateSpO2List MyRateList = new CRateSpO2List(SpO2, TotalTime, Rate);
-            m_RateSpO2List.Add(MyRateList); ;
+            m_RateSpO2List.Add(new CRateSpO2List(SpO2, TotalTime, Rate));
 
         }
         /// <summary>
@@ -352,8 +350,7 @@ namespace Solnelor.Data
         /// </summary>
         public void RatePulseListkAddList(int Pulse, int TotalTime, double Rate)
         {
-            CRatePulseList MyRateList = new CRatePulseList(Pulse, TotalTime, Rate);
-            m_RatePulseList.Add(MyRateList); ;
+            m_RatePulseList.Add(new CRatePulseList(Pulse, TotalTime, Rate));
 
         }
         /// <summary>
@@ -1135,12 +1132,9 @@ namespace Solnelor.Data
        /// </summary>
        public void ReportCalc(ArrayList DataList)
         {
-            int StartReng, EndReng;
             CCalc MyCalc = new CCalc();
-            StartReng = this.MyStartReng;
-            EndReng = this.MyEndReng;
-            MyCalc.StartReng = StartReng;
-            MyCalc.EndReng = EndReng;
+            MyCalc.StartReng = this.MyStartReng;
+            MyCalc.EndReng = this.MyEndReng;
             MyCalc.Intarval = this.m_Interval;
             MyCalc.Standard = this.m_Standard;
             MyCalc.StartTime = this.m_MeasurementDateTime;
@@ -1182,7 +1176,7 @@ namespace Solnelor.Data
             //解析時間と有効時間を比較しての割合判定の正規化を行う
             if (WkVar > MyCalc.AnalysisTime)
             {
-                MyTimeRt = (double)1;
+                MyTimeRt = 1;
             }
             else
             {
@@ -1195,16 +1189,14 @@ namespace Solnelor.Data
             MyMukouRt = MyCalc.NonTimeR(DataList, 0);
 
             MyAveragSpO2 = MyCalc.AverageValue(DataList, 0, true);
-            // Adding 0.5 before the int cast rounds a non-negative median half up: 95.5 becomes 96
-            // and 95.4 becomes 95.
-            MyCenterSpO2 = (int)((MyCalc.MedianValue(DataList, 0, true)) + 0.5);
+            MyCenterSpO2 = MyCalc.MedianValue(DataList, 0, true);
             MySdSpO2 = MyCalc.SdValue(DataList, 0);
             MyMaxSpO2 = MyCalc.MaxValue(DataList, 0, true);
             MyMinSpO2 = MyCalc.MinValue(DataList, 0, true);
             MyStanderdSpO2 = MyCalc.Standard;
 
             MyAveragPulse = MyCalc.AverageValue(DataList, 1, true);
-            MyCenterPulse = (int)((MyCalc.MedianValue(DataList, 1, true)) + 0.5);
+            MyCenterPulse = MyCalc.MedianValue(DataList, 1, true);
             MySdPulse = MyCalc.SdValue(DataList, 1);
             MyMaxPulse = MyCalc.MaxValue(DataList, 1, true);
             MyMinPulse = MyCalc.MinValue(DataList, 1, true);
@@ -1230,7 +1222,7 @@ namespace Solnelor.Data
             else
             {
                 // For positive values, integer division floors, so 93 / 5 * 5 = 90.
-                m_TeiPt[1] = (int)(m_TeiPt[0] / 5) * 5;
+                m_TeiPt[1] = m_TeiPt[0] / 5 * 5;
             }
             m_TeiPt[2] = m_TeiPt[1] - 5;
             m_TeiPt[3] = m_TeiPt[2] - 5;
