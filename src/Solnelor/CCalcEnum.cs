@@ -1,7 +1,7 @@
 namespace Solnelor
 {
     /// <summary>
-    /// 計測値の区分（ReportCalc passes 0 for SpO2 and 1 for pulse）
+    /// 計測値の区分
     /// </summary>
     enum PARAMATER
     {

@@ -1127,8 +1127,8 @@ namespace Solnelor.Data
         #endregion
        /// <summary>
        /// Needs ReportDataReadAll to have loaded the measurement start, end and interval, and the
-       /// mask list to be filled, before it runs. Argument 0 selects SpO2 and 1 selects pulse in
-       /// the CCalc calls. All result properties and arrays are overwritten on every call.
+       /// mask list to be filled, before it runs. All result properties and arrays are
+       /// overwritten on every call.
        /// </summary>
        public void ReportCalc(ArrayList DataList)
         {
@@ -1167,7 +1167,7 @@ namespace Solnelor.Data
             // time of day. Only the time part is meaningful, and a duration of 24 hours or more
             // rolls over into the date part.
             System.DateTime TimeCal = new System.DateTime(2010, 7, 1, 0, 0, 0);
-            double WkVar = MyCalc.ValidTime(DataList, 0);
+            double WkVar = MyCalc.ValidTime(DataList, (short)PARAMATER.SPO2);
             MySokuteTime = TimeCal.AddSeconds(MyCalc.MeasurementTime);
             MyKaisekiTime = TimeCal.AddSeconds(MyCalc.AnalysisTime);
             MyKaisekiSecond = MyCalc.AnalysisTime;
@@ -1180,26 +1180,26 @@ namespace Solnelor.Data
             }
             else
             {
-                MyTimeRt = MyCalc.ValidTimeR(DataList, 0);
+                MyTimeRt = MyCalc.ValidTimeR(DataList, (short)PARAMATER.SPO2);
             }
-            MyMukouTime = TimeCal.AddSeconds(MyCalc.NonTime(DataList, 0));
+            MyMukouTime = TimeCal.AddSeconds(MyCalc.NonTime(DataList, (short)PARAMATER.SPO2));
             // NonTime is evaluated twice with the same arguments, once for the display time and
             // once for the seconds.
-            MyMukouSecond = MyCalc.NonTime(DataList, 0);
-            MyMukouRt = MyCalc.NonTimeR(DataList, 0);
+            MyMukouSecond = MyCalc.NonTime(DataList, (short)PARAMATER.SPO2);
+            MyMukouRt = MyCalc.NonTimeR(DataList, (short)PARAMATER.SPO2);
 
-            MyAveragSpO2 = MyCalc.AverageValue(DataList, 0, true);
-            MyCenterSpO2 = MyCalc.MedianValue(DataList, 0, true);
-            MySdSpO2 = MyCalc.SdValue(DataList, 0);
-            MyMaxSpO2 = MyCalc.MaxValue(DataList, 0, true);
-            MyMinSpO2 = MyCalc.MinValue(DataList, 0, true);
+            MyAveragSpO2 = MyCalc.AverageValue(DataList, (short)PARAMATER.SPO2, true);
+            MyCenterSpO2 = MyCalc.MedianValue(DataList, (short)PARAMATER.SPO2, true);
+            MySdSpO2 = MyCalc.SdValue(DataList, (short)PARAMATER.SPO2);
+            MyMaxSpO2 = MyCalc.MaxValue(DataList, (short)PARAMATER.SPO2, true);
+            MyMinSpO2 = MyCalc.MinValue(DataList, (int)PARAMATER.SPO2, true);
             MyStanderdSpO2 = MyCalc.Standard;
 
-            MyAveragPulse = MyCalc.AverageValue(DataList, 1, true);
-            MyCenterPulse = MyCalc.MedianValue(DataList, 1, true);
-            MySdPulse = MyCalc.SdValue(DataList, 1);
-            MyMaxPulse = MyCalc.MaxValue(DataList, 1, true);
-            MyMinPulse = MyCalc.MinValue(DataList, 1, true);
+            MyAveragPulse = MyCalc.AverageValue(DataList, (short)PARAMATER.PULSE, true);
+            MyCenterPulse = MyCalc.MedianValue(DataList, (short)PARAMATER.PULSE, true);
+            MySdPulse = MyCalc.SdValue(DataList, (short)PARAMATER.PULSE);
+            MyMaxPulse = MyCalc.MaxValue(DataList, (short)PARAMATER.PULSE, true);
+            MyMinPulse = MyCalc.MinValue(DataList, (int)PARAMATER.PULSE, true);
 
             MyTeiNum = MyCalc.LowSpO2Num(DataList, MyStandard, 0);
             MyTeiTime = TimeCal.AddSeconds(MyCalc.LowSpO2Time(DataList, MyStandard, 0));
