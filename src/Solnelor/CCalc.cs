@@ -655,7 +655,7 @@ namespace Solnelor
         {
             // 999999 is a sentinel meaning "nothing seen yet". It is turned into 0 below, so 0
             // means no valid reading.
-            int iCount = 999999;
+            int iMin = 999999;
             int iWk = 0;
             bool Valid = false;
 
@@ -682,18 +682,18 @@ namespace Solnelor
                     }
                     if (iWk > 0)
                     {
-                        if (iWk < iCount)
+                        if (iWk < iMin)
                         {
-                            iCount = iWk;
+                            iMin = iWk;
                         }
                     }
                 }
             }
-            if (iCount == 999999)
+            if (iMin == 999999)
             {
-                iCount = 0;
+                iMin = 0;
             }
-            return iCount;
+            return iMin;
         }
 
         /// <summary>
@@ -706,7 +706,7 @@ namespace Solnelor
         public int MaxValue(ArrayList DataList, short DataKbn, bool ErrorChk)
         {
             // -999999 is a sentinel meaning "nothing seen yet". It is turned into 0 below.
-            int iCount = -999999;
+            int iMax = -999999;
             int iWk = 0;
             bool Valid = false;
 
@@ -733,18 +733,18 @@ namespace Solnelor
                     }
                     if (iWk > 0)
                     {
-                        if (iWk > iCount)
+                        if (iWk > iMax)
                         {
-                            iCount = iWk;
+                            iMax = iWk;
                         }
                     }
                 }
             }
-            if (iCount == -999999)
+            if (iMax == -999999)
             {
-                iCount = 0;
+                iMax = 0;
             }
-            return iCount;
+            return iMax;
         }
 
         /// <summary>

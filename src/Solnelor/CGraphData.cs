@@ -414,8 +414,8 @@ namespace Solnelor
             System.Drawing.SizeF sf3;
             bool Kbn = false;
 
-            System.Drawing.Pen GraphPen = new System.Drawing.Pen(GraphColorSpO2, GraphWidth);
-            System.Drawing.Pen GraphPen2 = new System.Drawing.Pen(GraphColorPulse, GraphWidth);
+            System.Drawing.Pen GraphPenSpO2 = new System.Drawing.Pen(GraphColorSpO2, GraphWidth);
+            System.Drawing.Pen GraphPenPulse = new System.Drawing.Pen(GraphColorPulse, GraphWidth);
             System.Drawing.Pen WakuPen = new System.Drawing.Pen(this.Parent.ForeColor, 1);
 
             try
@@ -573,7 +573,7 @@ namespace Solnelor
                                 {
                                     dp[i] = PulsePoint[i];
                                 }
-                                gra.DrawLines(GraphPen2, dp);
+                                gra.DrawLines(GraphPenPulse, dp);
                             }
                             ax = 0;
                         }
@@ -594,7 +594,7 @@ namespace Solnelor
                                 {
                                     dp[i] = Sp02Point[i];
                                 }
-                                gra.DrawLines(GraphPen, dp);
+                                gra.DrawLines(GraphPenSpO2, dp);
                             }
                             bx = 0;
                         }
@@ -606,7 +606,7 @@ namespace Solnelor
                         {
                             dp[i] = PulsePoint[i];
                         }
-                        gra.DrawLines(GraphPen2, dp);
+                        gra.DrawLines(GraphPenPulse, dp);
                     }
                     if (bx > 1)
                     {
@@ -615,7 +615,7 @@ namespace Solnelor
                         {
                             dp[i] = Sp02Point[i];
                         }
-                        gra.DrawLines(GraphPen, dp);
+                        gra.DrawLines(GraphPenSpO2, dp);
                     }
                 }
 
@@ -642,21 +642,21 @@ namespace Solnelor
                     foreach (CMaskList CML in m_Masklist)
                     {
                         System.Drawing.Rectangle dr;
-                        DateTime kt = CML.StartTime;
-                        DateTime st = CML.EndTime;
-                        if (m_StartTime > kt && m_StartTime > st)
+                        DateTime dt1 = CML.StartTime;
+                        DateTime dt2 = CML.EndTime;
+                        if (m_StartTime > dt1 && m_StartTime > dt2)
                         {
                             continue;
                         }
-                        if (m_EndTime < kt && m_EndTime < st)
+                        if (m_EndTime < dt1 && m_EndTime < dt2)
                         {
                             continue;
                         }
-                        if (kt < m_StartTime) kt = m_StartTime;
-                        if (st > m_EndTime) st = m_EndTime;
-                        dd = (kt - m_StartTime).TotalSeconds;
+                        if (dt1 < m_StartTime) dt1 = m_StartTime;
+                        if (dt2 > m_EndTime) dt2 = m_EndTime;
+                        dd = (dt1 - m_StartTime).TotalSeconds;
                         PbPoint[0] = GetPulsePoint(m_MaxPulse, dd);
-                        dd = (st - m_StartTime).TotalSeconds;
+                        dd = (dt2 - m_StartTime).TotalSeconds;
                         PbPoint[1] = GetPulsePoint(m_MaxPulse, dd);
                         dr = new Rectangle(PbPoint[0].X, m_TopMargin, PbPoint[1].X - PbPoint[0].X, this.Height - m_TopMargin - m_BtomMargin);
                         e.Graphics.FillRectangle(mask, dr);
@@ -670,8 +670,8 @@ namespace Solnelor
             }
             finally
             {
-                GraphPen.Dispose();
-                GraphPen2.Dispose();
+                GraphPenSpO2.Dispose();
+                GraphPenPulse.Dispose();
                 WakuPen.Dispose();
                 lp.Dispose();
                 wiPen.Dispose();

@@ -1132,33 +1132,33 @@ namespace Solnelor.Data
        /// </summary>
        public void ReportCalc(ArrayList DataList)
         {
-            CCalc MyCalc = new CCalc();
-            MyCalc.StartReng = this.MyStartReng;
-            MyCalc.EndReng = this.MyEndReng;
-            MyCalc.Intarval = this.m_Interval;
-            MyCalc.Standard = this.m_Standard;
-            MyCalc.StartTime = this.m_MeasurementDateTime;
-            MyCalc.EndTime = this.m_EndTime;
-            MyCalc.StartRengTime = this.m_RengStartTime;
-            MyCalc.EndRengTime = this.m_RengEndTime;
+            CCalc Calc = new CCalc();
+            Calc.StartReng = this.MyStartReng;
+            Calc.EndReng = this.MyEndReng;
+            Calc.Intarval = this.m_Interval;
+            Calc.Standard = this.m_Standard;
+            Calc.StartTime = this.m_MeasurementDateTime;
+            Calc.EndTime = this.m_EndTime;
+            Calc.StartRengTime = this.m_RengStartTime;
+            Calc.EndRengTime = this.m_RengEndTime;
             // The calculator's masks are cleared and rebuilt from this object's list, so only the
             // current m_MaskList excludes time from the statistics.
-            MyCalc.MaskClearList();
+            Calc.MaskClearList();
             foreach (CMaskList DataMask in m_MaskList)
             {
-                MyCalc.MaskAddList(DataMask.StartTime, DataMask.EndTime);
+                Calc.MaskAddList(DataMask.StartTime, DataMask.EndTime);
             }
             //SpO2のリスト
             RateSpO2ListClear();
             RatePulseListClear();
-            MyCalc.RateSpO2List(DataList);
-            foreach (CRateSpO2List SpO2 in MyCalc.RateSpO2ListData)
+            Calc.RateSpO2List(DataList);
+            foreach (CRateSpO2List SpO2 in Calc.RateSpO2ListData)
             {
                 RateSpO2ListkAddList(SpO2.SP02, SpO2.TotalTime, SpO2.Rate);
             }
             //脈拍数のリスト
-            MyCalc.RatePulseList(DataList);
-            foreach (CRatePulseList Pulse in MyCalc.RatePulseListData)
+            Calc.RatePulseList(DataList);
+            foreach (CRatePulseList Pulse in Calc.RatePulseListData)
             {
                 RatePulseListkAddList(Pulse.Pulse, Pulse.TotalTime, Pulse.Rate);
             }
@@ -1167,43 +1167,43 @@ namespace Solnelor.Data
             // time of day. Only the time part is meaningful, and a duration of 24 hours or more
             // rolls over into the date part.
             System.DateTime TimeCal = new System.DateTime(2010, 7, 1, 0, 0, 0);
-            double WkVar = MyCalc.ValidTime(DataList, (short)PARAMATER.SPO2);
-            MySokuteTime = TimeCal.AddSeconds(MyCalc.MeasurementTime);
-            MyKaisekiTime = TimeCal.AddSeconds(MyCalc.AnalysisTime);
-            MyKaisekiSecond = MyCalc.AnalysisTime;
-            MyYukouTime = TimeCal.AddSeconds(WkVar);
-            MyYukouSecond = WkVar;
+            double dValid = Calc.ValidTime(DataList, (short)PARAMATER.SPO2);
+            MySokuteTime = TimeCal.AddSeconds(Calc.MeasurementTime);
+            MyKaisekiTime = TimeCal.AddSeconds(Calc.AnalysisTime);
+            MyKaisekiSecond = Calc.AnalysisTime;
+            MyYukouTime = TimeCal.AddSeconds(dValid);
+            MyYukouSecond = dValid;
             //解析時間と有効時間を比較しての割合判定の正規化を行う
-            if (WkVar > MyCalc.AnalysisTime)
+            if (dValid > Calc.AnalysisTime)
             {
                 MyTimeRt = 1;
             }
             else
             {
-                MyTimeRt = MyCalc.ValidTimeR(DataList, (short)PARAMATER.SPO2);
+                MyTimeRt = Calc.ValidTimeR(DataList, (short)PARAMATER.SPO2);
             }
-            MyMukouTime = TimeCal.AddSeconds(MyCalc.NonTime(DataList, (short)PARAMATER.SPO2));
+            MyMukouTime = TimeCal.AddSeconds(Calc.NonTime(DataList, (short)PARAMATER.SPO2));
             // NonTime is evaluated twice with the same arguments, once for the display time and
             // once for the seconds.
-            MyMukouSecond = MyCalc.NonTime(DataList, (short)PARAMATER.SPO2);
-            MyMukouRt = MyCalc.NonTimeR(DataList, (short)PARAMATER.SPO2);
+            MyMukouSecond = Calc.NonTime(DataList, (short)PARAMATER.SPO2);
+            MyMukouRt = Calc.NonTimeR(DataList, (short)PARAMATER.SPO2);
 
-            MyAveragSpO2 = MyCalc.AverageValue(DataList, (short)PARAMATER.SPO2, true);
-            MyCenterSpO2 = MyCalc.MedianValue(DataList, (short)PARAMATER.SPO2, true);
-            MySdSpO2 = MyCalc.SdValue(DataList, (short)PARAMATER.SPO2);
-            MyMaxSpO2 = MyCalc.MaxValue(DataList, (short)PARAMATER.SPO2, true);
-            MyMinSpO2 = MyCalc.MinValue(DataList, (int)PARAMATER.SPO2, true);
-            MyStanderdSpO2 = MyCalc.Standard;
+            MyAveragSpO2 = Calc.AverageValue(DataList, (short)PARAMATER.SPO2, true);
+            MyCenterSpO2 = Calc.MedianValue(DataList, (short)PARAMATER.SPO2, true);
+            MySdSpO2 = Calc.SdValue(DataList, (short)PARAMATER.SPO2);
+            MyMaxSpO2 = Calc.MaxValue(DataList, (short)PARAMATER.SPO2, true);
+            MyMinSpO2 = Calc.MinValue(DataList, (int)PARAMATER.SPO2, true);
+            MyStanderdSpO2 = Calc.Standard;
 
-            MyAveragPulse = MyCalc.AverageValue(DataList, (short)PARAMATER.PULSE, true);
-            MyCenterPulse = MyCalc.MedianValue(DataList, (short)PARAMATER.PULSE, true);
-            MySdPulse = MyCalc.SdValue(DataList, (short)PARAMATER.PULSE);
-            MyMaxPulse = MyCalc.MaxValue(DataList, (short)PARAMATER.PULSE, true);
-            MyMinPulse = MyCalc.MinValue(DataList, (int)PARAMATER.PULSE, true);
+            MyAveragPulse = Calc.AverageValue(DataList, (short)PARAMATER.PULSE, true);
+            MyCenterPulse = Calc.MedianValue(DataList, (short)PARAMATER.PULSE, true);
+            MySdPulse = Calc.SdValue(DataList, (short)PARAMATER.PULSE);
+            MyMaxPulse = Calc.MaxValue(DataList, (short)PARAMATER.PULSE, true);
+            MyMinPulse = Calc.MinValue(DataList, (int)PARAMATER.PULSE, true);
 
-            MyTeiNum = MyCalc.LowSpO2Num(DataList, MyStandard, 0);
-            MyTeiTime = TimeCal.AddSeconds(MyCalc.LowSpO2Time(DataList, MyStandard, 0));
-            MyTeiSecond = MyCalc.LowSpO2Time(DataList, MyStandard, 0);
+            MyTeiNum = Calc.LowSpO2Num(DataList, MyStandard, 0);
+            MyTeiTime = TimeCal.AddSeconds(Calc.LowSpO2Time(DataList, MyStandard, 0));
+            MyTeiSecond = Calc.LowSpO2Time(DataList, MyStandard, 0);
             // Zeroed first so a previous call's thresholds never survive if the assignments below
             // change.
             for (int x = 0; x < 4; x++)
@@ -1229,20 +1229,20 @@ namespace Solnelor.Data
 
             // Each band is counted between its own threshold and the next lower one. The last band
             // uses 0 as its lower bound, so it covers everything below the fourth threshold.
-            m_TeiPtNum[0] = MyCalc.LowSpO2Num(DataList, m_TeiPt[0], m_TeiPt[1]);
-            m_TeiPtNum[1] = MyCalc.LowSpO2Num(DataList, m_TeiPt[1], m_TeiPt[2]);
-            m_TeiPtNum[2] = MyCalc.LowSpO2Num(DataList, m_TeiPt[2], m_TeiPt[3]);
-            m_TeiPtNum[3] = MyCalc.LowSpO2Num(DataList, m_TeiPt[3], 0);
+            m_TeiPtNum[0] = Calc.LowSpO2Num(DataList, m_TeiPt[0], m_TeiPt[1]);
+            m_TeiPtNum[1] = Calc.LowSpO2Num(DataList, m_TeiPt[1], m_TeiPt[2]);
+            m_TeiPtNum[2] = Calc.LowSpO2Num(DataList, m_TeiPt[2], m_TeiPt[3]);
+            m_TeiPtNum[3] = Calc.LowSpO2Num(DataList, m_TeiPt[3], 0);
 
             // Same bands as the counts above, measured as time instead of episodes.
-            m_TeiPTime[0] = MyCalc.LowSpO2Time(DataList, m_TeiPt[0], m_TeiPt[1]);
-            m_TeiPTime[1] = MyCalc.LowSpO2Time(DataList, m_TeiPt[1], m_TeiPt[2]);
-            m_TeiPTime[2] = MyCalc.LowSpO2Time(DataList, m_TeiPt[2], m_TeiPt[3]);
-            m_TeiPTime[3] = MyCalc.LowSpO2Time(DataList, m_TeiPt[3], 0);
+            m_TeiPTime[0] = Calc.LowSpO2Time(DataList, m_TeiPt[0], m_TeiPt[1]);
+            m_TeiPTime[1] = Calc.LowSpO2Time(DataList, m_TeiPt[1], m_TeiPt[2]);
+            m_TeiPTime[2] = Calc.LowSpO2Time(DataList, m_TeiPt[2], m_TeiPt[3]);
+            m_TeiPTime[3] = Calc.LowSpO2Time(DataList, m_TeiPt[3], 0);
 
             // Dip counts and dip times are written straight into the four-slot arrays through ref,
             // using m_Kotei as the duration setting.
-            MyCalc.LowSpO2DownNum(DataList, m_Kotei, ref m_DownNum[0], ref m_DownNum[1], ref m_DownNum[2], ref m_DownNum[3], ref m_DownTime[0], ref m_DownTime[1], ref m_DownTime[2], ref m_DownTime[3]);
+            Calc.LowSpO2DownNum(DataList, m_Kotei, ref m_DownNum[0], ref m_DownNum[1], ref m_DownNum[2], ref m_DownNum[3], ref m_DownTime[0], ref m_DownTime[1], ref m_DownTime[2], ref m_DownTime[3]);
 
         }
 
